@@ -29,7 +29,7 @@ namespace BridaVo.services
         /// Paths from BuildUri are relative and carry no leading slash. If a path segment is ever
         /// added here, it must keep a trailing slash, or Uri resolution replaces its last segment.
         /// </summary>
-        private readonly Uri baseUri = new Uri("https://api.service.example/");
+        private readonly Uri baseUri = new Uri(Environment.GetEnvironmentVariable("BRIDAVO_API") ?? "https://api.service.example/");
 
         private static ApiService instance;
 

@@ -1,0 +1,8 @@
+namespace BridaVo.services
+{
+    public class ClientInfo
+    {
+        public string BundleVersion { get; set; }
+        public string ClientType { get; set; }
+    }
+}

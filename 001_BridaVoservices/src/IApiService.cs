@@ -1,0 +1,6 @@
+namespace BridaVo.services
+{
+    public interface IApiService
+    {
+    }
+}

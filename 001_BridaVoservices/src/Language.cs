@@ -1,0 +1,8 @@
+namespace BridaVo.services
+{
+    public enum Language
+    {
+        EN,
+        DE
+    }
+}

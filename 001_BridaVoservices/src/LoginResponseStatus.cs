@@ -1,0 +1,10 @@
+namespace BridaVo.services
+{
+    public enum LoginResponseStatus
+    {
+        Logged,
+        RequireEmailVerification,
+        NotRegistered,
+        Error
+    }
+}

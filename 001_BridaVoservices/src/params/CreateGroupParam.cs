@@ -1,0 +1,7 @@
+namespace BridaVo.services.@params
+{
+    public class CreateGroupParam
+    {
+        public string name { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace BridaVo.services.@params
+{
+    public class RecommandationParam
+    {
+        public string email { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace BridaVo.vo
+{
+    public enum ChallengeType
+    {
+        normal = 0,
+        premium = 1
+    }
+}
