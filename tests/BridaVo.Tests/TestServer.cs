@@ -20,7 +20,6 @@ namespace BridaVo.Tests
     public static class TestServer
     {
         public static readonly int Port;
-        public static readonly string Root;
         static Process process;
         static string running;
         static int users;
@@ -31,9 +30,6 @@ namespace BridaVo.Tests
             listener.Start();
             Port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
-            Root = AppContext.BaseDirectory;
-            while (!File.Exists(Path.Combine(Root, "BridaVo.sln")))
-                Root = Path.GetDirectoryName(Root.TrimEnd('/'));
             Environment.SetEnvironmentVariable("BRIDAVO_API", $"http://127.0.0.1:{Port}/");
             Environment.SetEnvironmentVariable("BRIDAVO_SETTINGS", Path.Combine(Path.GetTempPath(), $"bridavo-tests-{Port}.json"));
             AppModel.Instance.ClientInfo = new ClientInfo { BundleVersion = "10", ClientType = "Android" };
@@ -49,8 +45,7 @@ namespace BridaVo.Tests
             if (process != null && !process.HasExited && running == wanted)
                 return;
             Stop();
-            string config = AppContext.BaseDirectory.Contains("/Release/") ? "Release" : "Debug";
-            string dll = Path.Combine(Root, "stubs", "Server", "bin", config, "net10.0", "BridaVo.Server.dll");
+            string dll = Path.Combine(AppContext.BaseDirectory, "BridaVo.Server.dll");
             var info = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, RedirectStandardError = true };
             foreach (var a in new[] { dll, "--urls", $"http://127.0.0.1:{Port}" }.Concat(options))
                 info.ArgumentList.Add(a);

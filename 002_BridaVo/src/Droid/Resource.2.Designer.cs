@@ -453,6 +453,32 @@ namespace BridaVo.Droid {
 			
 			// aapt resource value: 0x7f0d0094
 			public const int tutorial_layout = 2131558548;
+			public const int LoginActivity = 2131558549;
+			public const int RegisterActivity = 2131558550;
+			public const int SelectProfile = 2131558551;
+			public const int Tutorial = 2131558552;
+			public const int challengeCardLayout = 2131558553;
+			public const int ChallengeListItem = 2131558554;
+			public const int EventCardLayout = 2131558555;
+			public const int GroupDetailListItem = 2131558556;
+			public const int GroupListItem = 2131558557;
+			public const int profileTitleTable = 2131558558;
+			public const int profileStandingTable = 2131558559;
+			public const int profileStandingSeparatorTable = 2131558560;
+			public const int profileListTable = 2131558561;
+			public const int SelectProfileItem = 2131558562;
+			public const int TutorialScreenItem = 2131558563;
+			public const int TutorialScreenItem2 = 2131558564;
+			public const int TutorialScreenItem3 = 2131558565;
+			public const int challenges_layout = 2131558566;
+			public const int eventsListFragment = 2131558567;
+			public const int group_creation = 2131558568;
+			public const int group_detail = 2131558569;
+			public const int GroupsFragment = 2131558570;
+			public const int MapPageLayout = 2131558571;
+			public const int myProfilFragment = 2131558572;
+			public const int settings = 2131558573;
+			public const int sliding_buttons_layout = 2131558574;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -492,6 +518,7 @@ namespace BridaVo.Droid {
 			
 			// aapt resource value: 0x7f100000
 			public const int style_json = 2131755008;
+			public const int standard_style = 2131755009;
 			
 			static Raw() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

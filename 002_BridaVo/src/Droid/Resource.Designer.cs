@@ -1151,6 +1151,134 @@ namespace BridaVo.Droid
 			public const int withText = 2131362363;
 
 			public const int wrap_content = 2131362364;
+			public const int editTextPseudo = 2131362365;
+			public const int editTextPassword = 2131362366;
+			public const int labelLoginWith = 2131362367;
+			public const int termsOfService = 2131362368;
+			public const int backButton = 2131362369;
+			public const int logoLorneren = 2131362370;
+			public const int nicknameEditText = 2131362371;
+			public const int emailEditText = 2131362372;
+			public const int passwordEditText = 2131362373;
+			public const int NeededTextView = 2131362374;
+			public const int instagramEditText = 2131362375;
+			public const int optin1Text = 2131362376;
+			public const int optin2Text = 2131362377;
+			public const int pwContainer = 2131362378;
+			public const int indicator_select_profile = 2131362379;
+			public const int viewPager = 2131362380;
+			public const int select_profile_title = 2131362381;
+			public const int valide_select_profile = 2131362382;
+			public const int back_button_select_profile = 2131362383;
+			public const int tutorial_pager = 2131362384;
+			public const int indicator_tutorial = 2131362385;
+			public const int validate_button = 2131362386;
+			public const int descriptionLabel = 2131362387;
+			public const int pointsLabel = 2131362388;
+			public const int challengeImg = 2131362389;
+			public const int detailButton = 2131362390;
+			public const int TitleText = 2131362391;
+			public const int DescriptionText = 2131362392;
+			public const int ImageText = 2131362393;
+			public const int ListImage = 2131362394;
+			public const int date = 2131362395;
+			public const int description = 2131362396;
+			public const int canton = 2131362397;
+			public const int VP = 2131362398;
+			public const int eventImg = 2131362399;
+			public const int close_button = 2131362400;
+			public const int detail_button = 2131362401;
+			public const int UserTitle = 2131362402;
+			public const int UserPoints = 2131362403;
+			public const int UserImage = 2131362404;
+			public const int GroupTitle = 2131362405;
+			public const int GroupDescription = 2131362406;
+			public const int GroupHelmetImg = 2131362407;
+			public const int title_challenges = 2131362408;
+			public const int helmetImg = 2131362409;
+			public const int standingPosLabel = 2131362410;
+			public const int usernameLabel = 2131362411;
+			public const int scoreLabel = 2131362412;
+			public const int profileListTableImg = 2131362413;
+			public const int profileChallengePointsLabel = 2131362414;
+			public const int sub_challenges = 2131362415;
+			public const int cat_category = 2131362416;
+			public const int profileListTableNotArriveds = 2131362417;
+			public const int layoutParentCat = 2131362418;
+			public const int selectProfileHelmetImg = 2131362419;
+			public const int selectProfileimageContainer = 2131362420;
+			public const int tuto_title_1 = 2131362421;
+			public const int tuto_content_2_1 = 2131362422;
+			public const int tuto_content_2_2 = 2131362423;
+			public const int tuto_title_3 = 2131362424;
+			public const int tuto_content_3_1 = 2131362425;
+			public const int tuto_content_3_2 = 2131362426;
+			public const int tuto_content_3_3 = 2131362427;
+			public const int contentframe = 2131362428;
+			public const int listview = 2131362429;
+			public const int validatedChallengesButton = 2131362430;
+			public const int challengeAnimGroup = 2131362431;
+			public const int validatedCardContainer = 2131362432;
+			public const int all_button = 2131362433;
+			public const int canton_button = 2131362434;
+			public const int type_button = 2131362435;
+			public const int card_stack_view = 2131362436;
+			public const int instagramButtonTextDescription = 2131362437;
+			public const int settingsButton = 2131362438;
+			public const int cardLikeButton = 2131362439;
+			public const int eventsListListView = 2131362440;
+			public const int challengesTitle = 2131362441;
+			public const int helmetImageView = 2131362442;
+			public const int eventPointsTextView = 2131362443;
+			public const int eventDetailCard = 2131362444;
+			public const int eventValidatedCard = 2131362445;
+			public const int infoButton = 2131362446;
+			public const int maskEvent = 2131362447;
+			public const int settingIcon = 2131362448;
+			public const int create_group_title = 2131362449;
+			public const int create_group_button = 2131362450;
+			public const int group_name_edit = 2131362451;
+			public const int group_creation_back_button = 2131362452;
+			public const int group_detail_back_button = 2131362453;
+			public const int group_detail_name_label = 2131362454;
+			public const int group_detail_point_label = 2131362455;
+			public const int tabGroupListView = 2131362456;
+			public const int tabHistoryListView = 2131362457;
+			public const int infosGroup = 2131362458;
+			public const int groupTab = 2131362459;
+			public const int histTab = 2131362460;
+			public const int cellCreateButton = 2131362461;
+			public const int helmImgView = 2131362462;
+			public const int pointsTextView = 2131362463;
+			public const int map = 2131362464;
+			public const int AllButton = 2131362465;
+			public const int MontagneButton = 2131362466;
+			public const int LacButton = 2131362467;
+			public const int AgentButton = 2131362468;
+			public const int firstv1Popup = 2131362469;
+			public const int PointsTextView = 2131362470;
+			public const int InfoButton = 2131362471;
+			public const int Infos_modal = 2131362472;
+			public const int Map_Sliding_Menu = 2131362473;
+			public const int endgame_modal = 2131362474;
+			public const int HelmetImageView = 2131362475;
+			public const int profileListView = 2131362476;
+			public const int profilePointsLabel = 2131362477;
+			public const int endGame = 2131362478;
+			public const int subContainer = 2131362479;
+			public const int instagramSubButton = 2131362480;
+			public const int subDescription = 2131362481;
+			public const int instagramLayout = 2131362482;
+			public const int subInstagramNicknameLabel = 2131362483;
+			public const int cardDetailImgView = 2131362484;
+			public const int eventDetailUrlButton = 2131362485;
+			public const int eventDetailDateLabel = 2131362486;
+			public const int eventDetailImgView = 2131362487;
+			public const int v1PopupContent = 2131362488;
+			public const int infosEndGameTitle = 2131362489;
+			public const int infosEndGameContent = 2131362490;
+			public const int endGameInfosDismissButton = 2131362491;
+			public const int tabRecoAppButton = 2131362492;
 			
 			static Id()
 			{
@@ -1238,6 +1366,80 @@ namespace BridaVo.Droid
 			private Interpolator()
 			{
 			}
+		}
+
+		public class Animation
+		{
+			public const int pop_in_left = 2130771968;
+			public const int pop_out_right = 2130771969;
+			public const int pop_in_right = 2130771970;
+			public const int pop_out_left = 2130771971;
+			public const int slide_out = 2130771972;
+			public const int slide_in_left = 2130771973;
+			public const int smooth_appear = 2130771974;
+			public const int smooth_disappear = 2130771975;
+		}
+
+		public class Animator
+		{
+			public const int out_animation = 2130837504;
+			public const int in_animation = 2130837505;
+			public const int fadein_animation = 2130837506;
+			public const int fadeout_animation = 2130837507;
+		}
+
+		public class Array
+		{
+			public const int cantons = 2130903040;
+		}
+
+		public class Color
+		{
+			public const int green_color = 2131099648;
+			public const int darkBlue = 2131099649;
+			public const int darkGrey = 2131099650;
+			public const int lornerenGreen = 2131099651;
+			public const int lornerenBlack = 2131099652;
+			public const int lightGrayText = 2131099653;
+		}
+
+		public class Drawable
+		{
+			public const int LornerenSplash = 2131230720;
+			public const int AppModelSubmitSelected = 2131230721;
+			public const int notFavorizeButtonPng = 2131230722;
+			public const int bottom_selected_background = 2131230723;
+			public const int card_like_completed = 2131230724;
+			public const int card_like_btn = 2131230725;
+			public const int SquareEdit = 2131230726;
+			public const int edittext_shape = 2131230727;
+			public const int field_default = 2131230728;
+			public const int SquareSelected = 2131230729;
+			public const int loading_pic = 2131230730;
+			public const int helmet_1 = 2131230731;
+			public const int helmet_2 = 2131230732;
+			public const int helmet_3 = 2131230733;
+			public const int helmet_4 = 2131230734;
+			public const int helmet_5 = 2131230735;
+			public const int profile_bg_1 = 2131230736;
+			public const int profile_bg_2 = 2131230737;
+			public const int profile_bg_3 = 2131230738;
+			public const int profile_bg_4 = 2131230739;
+			public const int profile_bg_5 = 2131230740;
+			public const int rounded_checkbox_on = 2131230741;
+			public const int rounded_checkbox_off = 2131230742;
+			public const int sliding_button_selected = 2131230743;
+		}
+
+		public class Style
+		{
+			public const int MaterialThemeDialog = 2131886080;
+			public const int BridaVoTheme = 2131886081;
+			public const int MyDialogTheme = 2131886082;
+			public const int MyAlertTheme = 2131886083;
+			public const int LornerenAlertDialog = 2131886084;
+			public const int Dialog = 2131886085;
+			public const int LornerenDialog = 2131886086;
 		}
 	}
 }

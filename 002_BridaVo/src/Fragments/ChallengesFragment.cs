@@ -7,8 +7,6 @@ using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using Android.Media;
-using Android.Transitions;
 using BridaVo.Droid;
 using BridaVo.Droid.Fragments;
 using BridaVo.Droid.views;

@@ -2,13 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Android.Animation;
+using Android.Content;
 using Android.OS;
 using Android.Preferences;
 using Android.Support.V4.Content;
-using Android.Support.V7.Widget;
 using Android.Util;
 using Android.Views;
-using Android.Views.Animations;
 using Android.Widget;
 using AndroidHUD;
 using Com.Pridalin.Android.CardStackView;
@@ -21,7 +20,7 @@ using BridaVo.services;
 using BridaVo.vo;
 using I18NPortable;
 using Redbus;
-using Constants = BridaVo.Droid.Constants;
+using Constants = BridaVo.Constants;
 
 using Java.Util;
 namespace BridaVo.Fragments

@@ -17,7 +17,6 @@ using BridaVo.Droid;
 using BridaVo.vo;
 using BridaVo.services;
 using Android.Content.Res;
-using Android.Provider;
 using Xamarin.Facebook;
 using Xamarin.Facebook.AppEvents;
 using I18NPortable;

@@ -15,8 +15,6 @@ using Android.Util;
 using Android.Views;
 using Android.Widget;
 using FFImageLoading;
-using FFImageLoading.Views;
-using Ongakuer.CircleIndicator;
 using BridaVo.Droid;
 using BridaVo.Droid.Adapters;
 using BridaVo.Droid.Fragments;
@@ -24,7 +22,7 @@ using BridaVo.Droid.Helpers;
 using BridaVo.Droid.views;
 using BridaVo.services;
 using I18NPortable;
-using Constants = BridaVo.Droid.Constants;
+using Constants = BridaVo.Constants;
 using BridaVo.vo;
 using BridaVo.services.@params;
 

@@ -62,13 +62,13 @@ namespace Com.Pridalin.Android.CardStackView.Internal
 
 		// Metadata.xml XPath field reference: path="/api/package[@name='com.pridalin.android.cardstackview.internal']/class[@name='CardStackOption']/field[@name='stackFrom']"
 		[Register ("stackFrom")]
-		public global::Com.Pridalin.Android.Cardstackview.StackFrom StackFrom {
+		public global::Com.Pridalin.Android.CardStackView.StackFrom StackFrom {
 			// Reads the Java field on each access. A null field yields null.
 			get {
 				const string __id = "stackFrom.Lcom/pridalin/android/cardstackview/StackFrom;";
 
 				var __v = _members.InstanceFields.GetObjectValue (__id, this);
-				return global::Java.Lang.Object.GetObject<global::Com.Pridalin.Android.Cardstackview.StackFrom> (__v.Handle, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::Com.Pridalin.Android.CardStackView.StackFrom> (__v.Handle, JniHandleOwnership.TransferLocalRef);
 			}
 			set {
 				const string __id = "stackFrom.Lcom/pridalin/android/cardstackview/StackFrom;";

@@ -1,6 +1,6 @@
 using Android.Runtime;
 using Android.Views;
-using Com.Pridalin.Android.Cardstackview;
+using Com.Pridalin.Android.CardStackView;
 using Java.Interop;
 using Java.Lang;
 using System;

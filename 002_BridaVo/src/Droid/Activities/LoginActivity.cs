@@ -10,7 +10,6 @@ using BridaVo.services;
 using BridaVo.services.@params;
 using System;
 using Android.Widget;
-using Java.IO;
 using Com.Airbnb.Lottie;
 using Xamarin.Facebook;
 using Xamarin.Facebook.Login;
@@ -23,9 +22,7 @@ using Plugin.Iconize;
 using Java.Util;
 using static Xamarin.Facebook.Login.LoginResult;
 using BridaVo.Droid.Helpers;
-using Android.Support.V4.Widget;
 using Android.Content;
-using BridaVo.Layouts.Models;
 
 namespace BridaVo.Droid.Activities
 {
@@ -259,13 +256,13 @@ namespace BridaVo.Droid.Activities
 
             switch (status)
             {
-                case LoginResponseStatus.SUCCESS:
+                case LoginResponseStatus.Logged:
                     // The user profile is loaded before the map opens.
                     await ApiService.Instance.GetTheUserAsync();
                     GoToMap();
                     break;
 
-                case LoginResponseStatus.VALIDATION_REQUIRED:
+                case LoginResponseStatus.RequireEmailVerification:
                     Dialog dialog = new Android.App.AlertDialog.Builder(this, Resource.Style.MaterialThemeDialog).SetMessage("email_verification_required".Translate()).SetTitle("email_verification_required_title".Translate())
                         .SetPositiveButton("OK", (c, ev) =>
                         {
@@ -281,7 +278,7 @@ namespace BridaVo.Droid.Activities
                     dialog.Show();
                     break;
 
-                case LoginResponseStatus.FAILURE:
+                case LoginResponseStatus.Error:
                     Toast.MakeText(this, "error_login_1".Translate(), ToastLength.Long).Show();
                     break;
             }
@@ -293,14 +290,14 @@ namespace BridaVo.Droid.Activities
 
             // A Facebook account with no matching user goes to registration. ExternalLoginInfo
             // stays set so RegisterActivity can link the account.
-            if (status == LoginResponseStatus.DOES_NOT_EXIST)
+            if (status == LoginResponseStatus.NotRegistered)
             {
                 GoToRegister();
 
                 return;
             }
 
-            if (status == LoginResponseStatus.SUCCESS)
+            if (status == LoginResponseStatus.Logged)
             {
                 GoToMap();
             }

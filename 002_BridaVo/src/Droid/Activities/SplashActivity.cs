@@ -10,7 +10,6 @@ using BridaVo.services;
 using BridaVo.services.@params;
 using System;
 using Android.Widget;
-using Java.IO;
 using Com.Airbnb.Lottie;
 using Xamarin.Facebook;
 using Xamarin.Facebook.Login;
@@ -20,15 +19,12 @@ using Android.Support.V4.Content;
 using Android.Util;
 using AndroidHUD;
 using I18NPortable;
-using Java.Security;
 using Java.Util;
 using Java.Lang;
 using Android.Support.Design.Widget;
 using static System.Net.WebRequestMethods;
 using System.Threading.Tasks;
-using BridaVo.services.response;
 using BridaVo.Droid.Helpers;
-using BridaVo.Layouts.Models;
 using BridaVo.Droid.views;
 
 namespace BridaVo.Droid.Activities

@@ -7,7 +7,6 @@ using Android.Runtime;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
-using Com.Lilarcor.Cardswipe;
 using FFImageLoading;
 using FFImageLoading.Config;
 using FFImageLoading.Transformations;
@@ -16,6 +15,7 @@ using BridaVo.services;
 using BridaVo.vo;
 using BridaVo.Droid.Helpers;
 using Android;
+using I18NPortable;
 
 namespace BridaVo.Droid.Adapters
 {
@@ -96,7 +96,7 @@ namespace BridaVo.Droid.Adapters
             // ImageURL must be a relative file name.
             ImageService.Instance.LoadUrl(baseURL + "img/moto/" + vo.ImageURL)
             .LoadingPlaceholder("loading_pic.png", ImageSource.CompiledResource)
-                                     .Transform(new CircleTransformation(30, vo.Type == ChallengeType.EVENT ? "#E5B73C" : "#ffffff"))
+                                     .Transform(new CircleTransformation(30, vo.Type == ChallengeType.premium ? "#E5B73C" : "#ffffff"))
                                      .Into(viewHolder.ImgView);
 
             // Picks the selected drawable only when Status is exactly "favorite"; any other value,

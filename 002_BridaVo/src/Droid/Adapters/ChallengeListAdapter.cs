@@ -11,10 +11,11 @@ using FFImageLoading.Transformations;
 using FFImageLoading.Work;
 using BridaVo.vo;
 using BridaVo.Droid.Helpers;
-using R = Renrora.Droid.Resource;
+using R = BridaVo.Droid.Resource;
 using Android.Graphics;
 using FFImageLoading.Config;
 using BridaVo.services;
+using I18NPortable;
 
 
 namespace BridaVo.Droid.Adapters
@@ -86,7 +87,7 @@ namespace BridaVo.Droid.Adapters
             // placeholder shows until then.
             ImageService.Instance.LoadUrl(baseURL + "img/moto/" + item.ImageURL)
                                      .LoadingPlaceholder("loading_pic.png", ImageSource.CompiledResource)
-                                     .Transform(new CircleTransformation(30, item.Type == ChallengeType.EVENT ? "#E5B73C" : "#ffffff"))
+                                     .Transform(new CircleTransformation(30, item.Type == ChallengeType.premium ? "#E5B73C" : "#ffffff"))
                                      .IntoAsync(viewHolder.ListImage);
 
             // Zebra striping: odd rows are white and even rows light grey, starting with grey at

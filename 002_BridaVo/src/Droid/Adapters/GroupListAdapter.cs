@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Json;
 using Android.App;
 using Android.Content;
 using Android.OS;
@@ -10,11 +9,12 @@ using FFImageLoading;
 using FFImageLoading.Transformations;
 using BridaVo.vo;
 using BridaVo.Droid.Helpers;
-using R = Renrora.Droid.Resource;
+using R = BridaVo.Droid.Resource;
 using Android.Graphics;
 using BridaVo.services;
 
 using static BridaVo.Droid.Helpers.LornerenHelper;
+using I18NPortable;
 
 
 namespace BridaVo.Droid.Adapters

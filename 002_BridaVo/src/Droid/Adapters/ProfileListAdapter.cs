@@ -9,7 +9,8 @@ using BridaVo.Droid.Helpers;
 using BridaVo.Fragments;
 using BridaVo.services;
 using BridaVo.vo;
-using R = Renrora.Droid.Resource;
+using R = BridaVo.Droid.Resource;
+using I18NPortable;
 
 namespace BridaVo.Droid.Adapters
 {

@@ -6,7 +6,7 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using Android.Support.V4.View;
-using Renrora.Droid;
+using BridaVo.Droid;
 using FFImageLoading;
 using FFImageLoading.Work;
 using BridaVo.Droid.Helpers;
@@ -49,7 +49,7 @@ namespace BridaVo.Droid.Adapters
         {
             View v = (Android.App.Application.Context.GetSystemService("layout_inflater") as Android.Views.LayoutInflater)
 
-                                                                  .Inflate(Renrora.Droid.Resource.Layout.SelectProfileItem, null);
+                                                                  .Inflate(BridaVo.Droid.Resource.Layout.SelectProfileItem, null);
 
             ViewGroup layout = (ViewGroup)v;
 

@@ -8,8 +8,9 @@ using Android.Widget;
 using Android.Support.V4.View;
 using FFImageLoading;
 using FFImageLoading.Work;
-using Renrora.Droid;
+using BridaVo.Droid;
 using BridaVo.Droid.Helpers;
+using I18NPortable;
 
 namespace BridaVo.Droid.Adapters
 {

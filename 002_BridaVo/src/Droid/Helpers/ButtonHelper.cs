@@ -1,0 +1,20 @@
+using Android.Graphics;
+using Android.Widget;
+
+namespace BridaVo.Droid.Helpers
+{
+    public static class ButtonHelper
+    {
+        /// <summary>
+        /// Greys the buttons out only: their click handlers stay attached.
+        /// </summary>
+        public static void DisableButtons(Color color, params Button[] buttons)
+        {
+            foreach (Button button in buttons)
+            {
+                button.SetBackgroundColor(color);
+                button.Alpha = 0.5f;
+            }
+        }
+    }
+}

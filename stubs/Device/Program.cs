@@ -1,0 +1,25 @@
+// The Device's console: starts the app as Android does, then runs commands from stdin (one a line) and prints the screen after each.
+using System;
+using Android.Host;
+
+namespace BridaVo.Device
+{
+	static class Program
+	{
+		static void Main()
+		{
+			Android.Host.Device.Start(typeof(BridaVo.Droid.BridaVolication).Assembly);
+			Console.Write(Android.Host.Device.Screen());
+			string line;
+			while ((line = Console.ReadLine()) != null)
+			{
+				if (line.Trim().Length == 0)
+					continue;
+				var screen = Android.Host.Device.Execute(line);
+				if (line.Trim() == "quit")
+					break;
+				Console.Write(screen);
+			}
+		}
+	}
+}
