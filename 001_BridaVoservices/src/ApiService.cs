@@ -1199,8 +1199,7 @@ namespace BridaVo.services
 
                     // Badge levels and points are written onto the shared CategoryVO objects, not
                     // onto the user, whose MontagneLevel and LacLevel stay 0 here.
-                    // AppModel.Instance.Categories must be loaded first. With a non-empty badge
-                    // array and no categories, the call fails and CurrentUser is not replaced.
+                    // Badges of categories not loaded yet are skipped.
                     JArray badgeArr = (JArray)results["data"]["badges"];
                     if (badgeArr != null)
                     {
@@ -1221,6 +1220,7 @@ namespace BridaVo.services
                     JArray badgesLevelArr = (JArray)results["data"]["badgesLevel"];
                     if (badgesLevelArr != null)
                     {
+                        AppModel.Instance.Categories?.ForEach(cat => cat.NeededPoints.Clear());
                         for (int i = 0; i < badgesLevelArr.Count; i++)
                         {
                             foreach (CategoryVO cat in AppModel.Instance.Categories)

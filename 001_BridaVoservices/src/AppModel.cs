@@ -20,7 +20,7 @@ namespace BridaVo.services
 		public vo.GroupVO LastGroupCreated{ get; internal set;}
 		public vo.GroupVO CurrentEditedGroup{ get; set; }
 		public string CurrentErrorMsg { get; internal set; } = "";
-		public System.Collections.Generic.List<vo.CategoryVO> Categories { get; internal set; }
+		public System.Collections.Generic.List<vo.CategoryVO> Categories { get; internal set; } = new System.Collections.Generic.List<vo.CategoryVO>();
 		public System.Collections.Generic.List<vo.ChallengeVO> Challenges { get; internal set; }
 		public System.Collections.Generic.List<vo.EventVO> Events { get; internal set; }
 		public System.Collections.Generic.List<vo.ModelVO> AutoTypeList{ get; internal set;}

@@ -8,8 +8,12 @@ namespace BridaVo.Device
 	{
 		static void Main()
 		{
+			// The launcher's screen (the splash) is shown as the next activity covers it.
+			string launcher = null;
+			Android.Host.Device.Covered = screen => launcher ??= screen;
 			Android.Host.Device.Start(typeof(BridaVo.Droid.BridaVolication).Assembly);
-			Console.Write(Android.Host.Device.Screen());
+			Android.Host.Device.Covered = null;
+			Console.Write(launcher + Android.Host.Device.Screen());
 			string line;
 			while ((line = Console.ReadLine()) != null)
 			{

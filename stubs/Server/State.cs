@@ -83,6 +83,8 @@ class State
                 End = ev ? today.AddDays((int)a["end"]) : default
             });
         }
+        foreach (var u in root["users"].AsArray())
+            AddUser((string)u["username"], (string)u["email"], (string)u["password"], (int)u["type"], 1, null, false, true).AcceptCg = (int)u["accept_cg"];
     }
 
     public string T(int lang, string key, params object[] args)

@@ -27,6 +27,31 @@ namespace BridaVo.Tests
             return Start(serverOptions);
         }
 
+        /// <summary>Deletes the app's shared preferences (the info overlays' flags), as Android's "Clear data" does.</summary>
+        public static void ClearData() =>
+            ((System.Collections.IDictionary)typeof(Device).Assembly.GetType("Android.Content.SharedPreferences")
+                .GetField("files", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Clear();
+
+        /// <summary>The phone as new: no permission granted, asked or denied, and no GPS fix.</summary>
+        public static void NewPhone()
+        {
+            var state = typeof(Device).Assembly.GetType("Android.Host.DeviceState");
+            const System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static;
+            foreach (var set in new[] { "Granted", "Asked", "Denied" })
+                ((System.Collections.Generic.HashSet<string>)state.GetField(set, flags).GetValue(null)).Clear();
+            state.GetField("Location", flags).SetValue(null, null);
+        }
+
+        /// <summary>Starts the app as just installed while the server stand-in is down.</summary>
+        public static string StartInstalledServerDown()
+        {
+            TestServer.Stop();
+            System.IO.File.Delete(System.Environment.GetEnvironmentVariable("BRIDAVO_SETTINGS"));
+            NewProcess();
+            Device.Start(Assembly);
+            return Device.Screen();
+        }
+
         /// <summary>The services' singletons start anew, as in a new process of the app.</summary>
         static void NewProcess()
         {
@@ -39,11 +64,11 @@ namespace BridaVo.Tests
         }
 
         /// <summary>Registers a fresh player (the token is stored as the app stores it) and starts the app.</summary>
-        public static async Task<string> StartLoggedInAsync()
+        public static async Task<string> StartLoggedInAsync(params string[] serverOptions)
         {
-            TestServer.Start();
+            TestServer.Start(serverOptions);
             var name = await ServicesTests.RegisterAsync();
-            Start();
+            Start(serverOptions);
             return name;
         }
 

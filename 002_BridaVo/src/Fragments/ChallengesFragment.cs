@@ -165,7 +165,12 @@ namespace BridaVo.Fragments
 
                 // Runs after the swipe has moved the stack, so TopIndex already names the new top
                 // card; SelectedChallengeVO is kept in step with it because favouriting reads that
-                // field rather than the index.
+                // field rather than the index. The stack is refilled once four cards or fewer are
+                // left.
+                if (_cardStackView.TopIndex >= _adapter.Count - 4)
+                {
+                    Paginate();
+                }
                 SelectedChallengeVO = resultsCards[_cardStackView.TopIndex];
                 SetValidateButtonState();
 
@@ -626,9 +631,10 @@ namespace BridaVo.Fragments
         {
             
             // Marks pagination as in progress before the same cards are added again at the end of
-            // the stack.
+            // the stack, and of resultsCards, which the top index reads.
             _cardStackView.SetPaginationReserved();
             this._adapter.AddAll(resultsCards);
+            resultsCards.AddRange(resultsCards.ToList());
             _adapter.NotifyDataSetChanged();
         }
 

@@ -80,17 +80,20 @@ namespace BridaVo.Fragments
         }
 
         /// <summary>
-        /// Every subscription made in InitListeners is released here. Without this, the shared
-        /// event bus would keep calling handlers on a destroyed fragment whose views are gone.
+        /// Every subscription made in InitListeners is released here, when the views go (the tab's
+        /// fragment is kept on the back stack while another GroupsFragment is shown), and made
+        /// again by the next OnCreateView. Without this, the shared event bus would keep calling
+        /// handlers on a fragment whose views are gone.
         /// </summary>
-        public override void OnDestroy()
+        public override void OnDestroyView()
         {
-            base.OnDestroy();
+            base.OnDestroyView();
             EventBus.Droid.eventbus.AppEventBus.Instance.GetEventBus().Unsubscribe(manageInvitEventToken);
             EventBus.Droid.eventbus.AppEventBus.Instance.GetEventBus().Unsubscribe(goCreateEventToken);
             EventBus.Droid.eventbus.AppEventBus.Instance.GetEventBus().Unsubscribe(recommandAppEventToken);
             EventBus.Droid.eventbus.AppEventBus.Instance.GetEventBus().Unsubscribe(createGroupEventToken);
             EventBus.Droid.eventbus.AppEventBus.Instance.GetEventBus().Unsubscribe(editGroupEventToken);
+            manageInvitEventToken = goCreateEventToken = recommandAppEventToken = createGroupEventToken = editGroupEventToken = null;
         }
 
         public override void UpdateUserInfo()
@@ -187,7 +190,7 @@ namespace BridaVo.Fragments
 
             // The null checks stop OnCreateView, which can run more than once for the same
             // fragment instance, from adding a second handler for the same event. Each token is
-            // kept until OnDestroy.
+            // kept until OnDestroyView.
             if (goCreateEventToken == null)
             {
                 goCreateEventToken = EventBus.Droid.eventbus.AppEventBus.Instance.GetEventBus().Subscribe<GoCreateGroup>((obj) =>

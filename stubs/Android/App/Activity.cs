@@ -88,6 +88,8 @@ namespace Android.App
 		internal static void Launch(Intent intent)
 		{
 			var prev = Top;
+			if (prev != null)
+				Device.Covered?.Invoke(Device.Screen());
 			var activity = (Activity)Activator.CreateInstance(intent.Component);
 			activity.Intent = intent;
 			prev?.Pause();

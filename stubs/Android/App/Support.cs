@@ -256,11 +256,11 @@ namespace Android.Support.V4.App
 {
 	public class ActivityCompat : Android.Support.V4.Content.ContextCompat
 	{
-		/// <summary>True once the permission was asked for and not granted.</summary>
+		/// <summary>True once the person denied the permission and has not granted it since.</summary>
 		public static bool ShouldShowRequestPermissionRationale(Android.App.Activity activity, string permission)
 		{
 			lock (DeviceState.Gate)
-				return DeviceState.Asked.Contains(permission) && !DeviceState.Granted.Contains(permission);
+				return DeviceState.Denied.Contains(permission) && !DeviceState.Granted.Contains(permission);
 		}
 	}
 }

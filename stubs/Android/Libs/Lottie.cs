@@ -18,16 +18,8 @@ namespace Com.Airbnb.Lottie
         {
         }
 
-        // The layout attributes app:lottie_fileName, app:lottie_loop and app:lottie_autoPlay.
         public LottieAnimationView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
-            const string app = "http://schemas.android.com/apk/res-auto";
-            if (attrs.GetAttributeValue(app, "lottie_fileName") is string file)
-                SetAnimation(file);
-            if (attrs.GetAttributeValue(app, "lottie_loop") == "true")
-                RepeatCount = -1;
-            if (attrs.GetAttributeValue(app, "lottie_autoPlay") == "true")
-                PlayAnimation();
         }
 
         public virtual int RepeatCount { get; set; }
@@ -44,6 +36,6 @@ namespace Com.Airbnb.Lottie
         // A looping animation (RepeatCount -1) keeps playing; any other ends at once.
         public virtual void PlayAnimation() => playing = RepeatCount < 0;
 
-        internal override string Detail() => " anim=" + animation + (playing ? " playing" : "");
+        internal override string Detail() => animation == null ? "" : " anim=" + animation + (playing ? " playing" : "");
     }
 }

@@ -98,10 +98,6 @@ namespace Android.Gms.Maps
         GoogleMap map;
         bool created, resumed;
 
-        public MapView(Context context) : base(context)
-        {
-        }
-
         public MapView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
@@ -121,8 +117,8 @@ namespace Android.Gms.Maps
         {
             MainThread.Post(() =>
             {
-                map ??= new GoogleMap(this);
-                MapsHost.Map = map;
+                if (map == null)
+                    MapsHost.Maps.Add(map = new GoogleMap(this));
                 callback.OnMapReady(map);
             });
         }
@@ -151,20 +147,21 @@ namespace Android.Gms.Maps
         internal override string Describe() => base.Describe() + string.Concat((map?.Markers ?? new List<Marker>()).Select((m, i) => m.Visible ? $"\n  marker {i}: \"{m.Title}\" icon={m.Icon?.Name}" : ""));
     }
 
-    // Device hook: the markers of the map shown last, and a tap on a marker's info window.
+    // Device hook: the markers of the map on screen, and a tap on a marker's info window.
     internal static class MapsHost
     {
-        internal static GoogleMap Map;
+        internal static readonly List<GoogleMap> Maps = new List<GoogleMap>();
+
+        internal static GoogleMap Map => Maps.LastOrDefault(m => m.View.OnScreen());
 
         internal static List<Marker> Markers => Map?.Markers ?? new List<Marker>();
 
         internal static void TapInfoWindow(int n)
         {
-            if (Map == null || !Map.View.OnScreen())
-                throw new InvalidOperationException("no map on screen");
-            if (n < 0 || n >= Map.Markers.Count || !Map.Markers[n].Visible)
+            var map = Map ?? throw new InvalidOperationException("no map on screen");
+            if (n < 0 || n >= map.Markers.Count || !map.Markers[n].Visible)
                 throw new ArgumentException("no visible marker " + n);
-            Map.ClickInfoWindow(Map.Markers[n]);
+            map.ClickInfoWindow(map.Markers[n]);
         }
     }
 }

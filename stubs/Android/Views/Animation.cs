@@ -58,3 +58,23 @@ namespace Android.Animation
 		}
 	}
 }
+
+namespace Android.Views
+{
+	// Ends at once: Start sets the end values after the start delay (in virtual time).
+	public sealed class ViewPropertyAnimator : Java.Lang.Object
+	{
+		readonly View view;
+		System.Action<View> set = v => { };
+		long delay;
+
+		internal ViewPropertyAnimator(View view) => this.view = view;
+
+		public ViewPropertyAnimator ScaleX(float value) { set += v => v.ScaleX = value; return this; }
+		public ViewPropertyAnimator ScaleY(float value) { set += v => v.ScaleY = value; return this; }
+		public ViewPropertyAnimator Alpha(float value) { set += v => v.Alpha = value; return this; }
+		public ViewPropertyAnimator SetDuration(long duration) => this;
+		public ViewPropertyAnimator SetStartDelay(long startDelay) { delay = startDelay; return this; }
+		public void Start() => MainThread.PostDelayed(() => set(view), delay);
+	}
+}

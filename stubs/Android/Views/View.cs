@@ -57,6 +57,8 @@ namespace Android.Views
 
 		public virtual View FindViewById(int id) => id == Id ? this : null;
 
+		public ViewPropertyAnimator Animate() => new ViewPropertyAnimator(this);
+
 		public T FindViewById<T>(int id) where T : View => (T)FindViewById(id);
 
 		public virtual void SetBackgroundColor(Color color) => Background = color.ToString();

@@ -47,7 +47,7 @@ namespace BridaVo.Droid.Adapters
                 DescriptionLabel = view.FindViewById<TextView>(Resource.Id.descriptionLabel);
                 PointsLabel = view.FindViewById<TextView>(Resource.Id.pointsLabel);
                 ImgView = view.FindViewById<ImageView>(Resource.Id.challengeImg);
-                FavButton = view.FindViewById<ImageButton>(Resource.Id.favButton);
+                FavButton = view.FindViewById<ImageButton>(Resource.Id.cardLikeButton);
                 CloseButton = view.FindViewById<Button>(Resource.Id.closeButton);
                 DetailButton = view.FindViewById<ImageButton>(Resource.Id.detailButton);
             }

@@ -6,12 +6,13 @@ namespace BridaVo.Droid.Helpers
     public static class ButtonHelper
     {
         /// <summary>
-        /// Greys the buttons out only: their click handlers stay attached.
+        /// Greys the buttons out and turns them off.
         /// </summary>
         public static void DisableButtons(Color color, params Button[] buttons)
         {
             foreach (Button button in buttons)
             {
+                button.Enabled = false;
                 button.SetBackgroundColor(color);
                 button.Alpha = 0.5f;
             }

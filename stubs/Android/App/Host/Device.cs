@@ -30,6 +30,8 @@ namespace Android.Host
 		public static IReadOnlyList<string> Errors { get { lock (DeviceState.Gate) return DeviceState.Errors.ToList(); } }
 		public static long Clock => MainThread.Now;
 		public static string FacebookToken { get => FacebookHost.Token; set => FacebookHost.Token = value; }
+		/// <summary>Called with the screen of the current activity when another one is launched over it.</summary>
+		public static Action<string> Covered { get; set; }
 
 		static Dialog TopDialog => Dialogs().LastOrDefault();
 
@@ -113,7 +115,7 @@ namespace Android.Host
 			{
 				"screen" => () => { },
 				"tap" => () => Find(Arg(0)).Tap(),
-				"type" => () => As<EditText>(Arg(0)).Type(rest.Length > Arg(0).Length ? rest.Substring(Arg(0).Length + 1) : ""),
+				"type" => () => (Arg(0) == "dialog" ? Field(TopDialog?.ContentView) ?? throw new ArgumentException("no field in a dialog") : As<EditText>(Arg(0))).Type(rest.Length > Arg(0).Length ? rest.Substring(Arg(0).Length + 1) : ""),
 				"done" => () => As<TextView>(Arg(0)).PressImeAction(Android.Views.InputMethods.ImeAction.Done),
 				"item" => () => As<AdapterView>(Arg(0)).ClickItem(Number(1)),
 				"page" => () => As<Android.Support.V4.View.ViewPager>(Arg(0)).SelectPage(Number(1)),
@@ -142,6 +144,8 @@ namespace Android.Host
 			{
 				request = DeviceState.Request;
 				DeviceState.Request = null;
+				if (request != null)
+					DeviceState.Denied.UnionWith(request.Value.Permissions);
 			}
 			if (request is { } r)
 				r.Deliver(r.Permissions, r.Permissions.Select(_ => Permission.Denied).ToArray());
@@ -172,6 +176,9 @@ namespace Android.Host
 				?? throw new ArgumentException("no swipe direction " + direction);
 			method.Invoke(view, new[] { dir, null });
 		}
+
+		/// <summary>The first field of a dialog's view, which has no id when the app builds it in code.</summary>
+		static EditText Field(View v) => v as EditText ?? (v as ViewGroup)?.Children.Select(Field).FirstOrDefault(f => f != null);
 
 		static T As<T>(string idName) where T : View => Find(idName) as T ?? throw new ArgumentException(idName + " is not a " + typeof(T).Name);
 

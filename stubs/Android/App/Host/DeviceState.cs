@@ -17,6 +17,7 @@ namespace Android.Host
 		internal static readonly List<string> Errors = new List<string>();
 		internal static readonly HashSet<string> Granted = new HashSet<string>();
 		internal static readonly HashSet<string> Asked = new HashSet<string>();
+		internal static readonly HashSet<string> Denied = new HashSet<string>();
 		internal static readonly HashSet<string> Packages = new HashSet<string>();
 		internal static (string[] Permissions, Action<string[], Permission[]> Deliver)? Request;
 		internal static Android.Locations.Location Location;
