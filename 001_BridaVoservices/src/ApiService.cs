@@ -1220,7 +1220,7 @@ namespace BridaVo.services
                     JArray badgesLevelArr = (JArray)results["data"]["badgesLevel"];
                     if (badgesLevelArr != null)
                     {
-                        AppModel.Instance.Categories?.ForEach(cat => cat.NeededPoints.Clear());
+                        AppModel.Instance.Categories.ForEach(cat => cat.NeededPoints.Clear());
                         for (int i = 0; i < badgesLevelArr.Count; i++)
                         {
                             foreach (CategoryVO cat in AppModel.Instance.Categories)

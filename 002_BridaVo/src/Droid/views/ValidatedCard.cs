@@ -5,6 +5,7 @@ using Android.Widget;
 using BridaVo.Droid.EventBus.Events;
 using BridaVo.vo;
 using Com.Airbnb.Lottie;
+using Redbus.Events;
 using EventBus.Droid.eventbus;
 using FFImageLoading;
 using FFImageLoading.Work;
@@ -17,22 +18,31 @@ namespace BridaVo.Droid.views
     /// </summary>
     public class ValidatedCard : RelativeLayout
     {
+        // The layout's views: close button, congratulation, title, points, image, check animation.
+        readonly int[] ids;
+
         public ValidatedCard(Context context) : this(context, null) { }
 
-        public ValidatedCard(Context context, IAttributeSet attrs) : base(context, attrs)
+        public ValidatedCard(Context context, IAttributeSet attrs)
+            : this(context, attrs, Resource.Layout.challenge_card_validate, new CloseChallengeModalEvent(),
+                   Resource.Id.closeValidateButton, Resource.Id.cardValidateCongratLabel, Resource.Id.cardValidateDescriptionLabel,
+                   Resource.Id.cardValidatePointsLabel, Resource.Id.cardValidateImageView, Resource.Id.check_animation_view) { }
+
+        protected ValidatedCard(Context context, IAttributeSet attrs, int layout, EventBase closeEvent, params int[] ids) : base(context, attrs)
         {
-            LayoutInflater.From(context).Inflate(Resource.Layout.challenge_card_validate, this, true);
-            Button closeButton = FindViewById<Button>(Resource.Id.closeValidateButton);
+            this.ids = ids;
+            LayoutInflater.From(context).Inflate(layout, this, true);
+            Button closeButton = FindViewById<Button>(ids[0]);
             closeButton.Text = "close_button_label".Translate();
-            closeButton.Click += (a, b) => AppEventBus.Instance.GetEventBus().Publish(new CloseChallengeModalEvent());
+            closeButton.Click += (a, b) => AppEventBus.Instance.GetEventBus().Publish(closeEvent);
         }
 
-        public void FillInfos(ChallengeVO vo)
+        public void FillInfos(ActivityVO vo)
         {
-            FindViewById<TextView>(Resource.Id.cardValidateCongratLabel).Text = "validate_congrat_label".Translate();
-            FindViewById<TextView>(Resource.Id.cardValidateDescriptionLabel).Text = vo.Title;
-            FindViewById<TextView>(Resource.Id.cardValidatePointsLabel).Text = "+" + vo.Points + " " + "pts_label".Translate();
-            ImageService.Instance.LoadUrl(DetailCard.ImageBaseURL + vo.ImageURL).Into(FindViewById<ImageView>(Resource.Id.cardValidateImageView));
+            FindViewById<TextView>(ids[1]).Text = "validate_congrat_label".Translate();
+            FindViewById<TextView>(ids[2]).Text = vo.Title;
+            FindViewById<TextView>(ids[3]).Text = "+" + vo.Points + " " + "pts_label".Translate();
+            ImageService.Instance.LoadUrl(DetailCard.ImageBaseURL + vo.ImageURL).Into(FindViewById<ImageView>(ids[4]));
         }
 
         /// <summary>
@@ -40,7 +50,7 @@ namespace BridaVo.Droid.views
         /// </summary>
         public void StartAnimation()
         {
-            FindViewById<LottieAnimationView>(Resource.Id.check_animation_view).PlayAnimation();
+            FindViewById<LottieAnimationView>(ids[5]).PlayAnimation();
         }
     }
 }
