@@ -156,9 +156,7 @@ namespace BridaVo.Tests
             await GroupAsync(ann + "B", bob);
             await LogInAsync(bob);
             OpenTab();
-            App.Do("tap notifButton1"); // the lowest row: the first invitation
-            App.Do("tap menu_item_5");
-            var screen = App.Do("tap menu_item_4");
+            var screen = App.Do("tap notifButton1"); // the lowest row: the first invitation
             Assert.Equal(1, Count(screen, "[notifButton2] Button \"Decline\""));
             Assert.Contains($"[GroupTitle] TextView \"{ann}A(0 pts)\"", screen);
             screen = App.Do("tap notifButton2");

@@ -168,6 +168,9 @@ namespace BridaVo.Tests
             Assert.Contains("[editTextPseudo]", App.Do("tap logoutButton"));
             Assert.Equal("LoginActivity", Device.ActivityName);
             Assert.Empty(AppModel.Instance.AccessToken);
+            App.Do("back");   // answers the main screen's location prompt
+            App.Do("back");
+            Assert.Null(Device.ActivityName);   // no main screen, logged out or a second one, under the login
         }
 
         [Fact]

@@ -84,7 +84,7 @@ namespace BridaVo.Tests
             App.Start();
             var rows = Rows(App.Do("tap menu_item_5"));
             Assert.Equal("LinearLayout | [title_challenges] TextView \"Standings\"", rows[0]);
-            Assert.Matches($@"^LinearLayout \| \[helmetImg\] ImageView image=helmet_\d \| \[standingPosLabel\] TextView ""4"" \| \[usernameLabel\] TextView ""{me.ToUpper()}"" \| \[scoreLabel\] TextView ""20 pts""$", rows[4]);
+            Assert.Matches($@"^LinearLayout \| \[helmetImg\] ImageView image=helmet_2 \| \[standingPosLabel\] TextView ""4"" \| \[usernameLabel\] TextView ""{me.ToUpper()}"" \| \[scoreLabel\] TextView ""20 pts""$", rows[4]);
             Assert.Equal($"LinearLayout | [standingPosLabel] TextView \"1\" | [usernameLabel] TextView \"{others[0].ToUpper()}\" | [scoreLabel] TextView \"70 pts\"", rows[1]);
             Assert.Single(rows, r => r.Contains("[helmetImg]"));
             Assert.DoesNotContain("View", rows.Take(7));

@@ -69,6 +69,42 @@ namespace BridaVo.Tests
         }
 
         [Fact]
+        public async Task CallsNoScreenMakesAppleSignInModelsUsersFakeValidationAndChecksOffline()
+        {
+            var token = "apple-" + TestServer.NewName();
+            var info = new ExternalLoginInfo(SocialProvider.Apple) { AccessToken = token };
+            Assert.Equal(LoginResponseStatus.NotRegistered, await Api.ExternalLoginAsync(info));
+            Assert.Same(info, Model.ExternalLoginInfo);
+            var name = TestServer.NewName();
+            Assert.True(await Api.RegisterUserAsync(new RegisterParam { username = name, email = info.User.Email, type = "5", lang_id = "1", external_user_id = info.UserId, external_provider = info.GetProviderKey() }));
+            Assert.Equal(LoginResponseStatus.Logged, await Api.ExternalLoginAsync(new ExternalLoginInfo(SocialProvider.Apple) { AccessToken = token }));
+            Assert.Equal(LoginResponseStatus.NotRegistered, await Api.ExternalLoginAsync(new ExternalLoginInfo(SocialProvider.Facebook) { AccessToken = token }));
+
+            Assert.True(await Api.GetAutoModelsListAsync());
+            Assert.True(Model.AutoTypeList.Count > 1);
+            Assert.Equal(-1, Model.AutoTypeList.Last().Id);
+            Assert.True(await Api.GetAllUsersAsync());
+            Assert.Contains(name, Model.GetAllUsersAsStrings());
+
+            var challenge = (await Api.GetAllChallengesAsync()).First();
+            Assert.True(await Api.FakeValidateChallengeAsync(challenge.Id));
+            Assert.True(await Api.GetTheUserAsync());
+            Assert.Equal(challenge.Points, Model.CurrentUser.Score);
+            TestServer.Start("--closed");
+            await RegisterAsync();
+            Assert.False(await Api.FakeValidateChallengeAsync(challenge.Id));
+
+            // The overloads without forwardException answer false when the server is down.
+            Assert.True(await Api.CheckVersionNumberEventsAsync());
+            TestServer.Stop();
+            Assert.False(await Api.CheckAppUpdateRequiredAsync());
+            Assert.False(await Api.CheckVersionNumberEventsAsync());
+            Assert.False(await Api.CheckVersionNumberChallengesAsync());
+            Assert.False(await Api.IsUserLoggedInAsync());
+            TestServer.Start();
+        }
+
+        [Fact]
         public async Task ChallengesAreCachedPremiumFirstAndFiltered()
         {
             await RegisterAsync();

@@ -48,6 +48,7 @@ namespace BridaVo.Tests
             App.Do("dialog OK");
             Assert.Equal("VIEW market://details?id=com.example.rallyapp", Device.OpenedIntents.Last());
             Assert.Equal("SplashActivity", Device.ActivityName);
+            Assert.Null(Device.DialogTitle);   // the checks ran once: one dialog
 
             // The manifest's versionCode 1 is enough for a minimum of 1.
             App.StartInstalled("--min-version", "1");
@@ -62,8 +63,9 @@ namespace BridaVo.Tests
             Assert.Equal("connection_error_title".Translate(), Device.DialogTitle);
             Assert.Equal("connection_error".Translate(), Device.DialogMessage);
             App.Do("back");
-            App.Do("dialog " + "retry_button".Translate());
+            var screen = App.Do("dialog " + "retry_button".Translate());
             Assert.Equal("connection_error_title".Translate(), Device.DialogTitle);
+            Assert.Single(screen.Split('\n'), l => l.StartsWith("dialog: "));
             TestServer.Start();
             App.Do("dialog " + "retry_button".Translate());
             Assert.Equal("TutorialActivity", Device.ActivityName);
@@ -87,6 +89,8 @@ namespace BridaVo.Tests
             Assert.Equal("LoginActivity", Device.ActivityName);
             App.Do("back");
             Assert.Equal("TutorialActivity", Device.ActivityName);
+            App.Do("back");
+            Assert.Null(Device.ActivityName);   // one tutorial was opened
         }
 
         [Fact]

@@ -372,6 +372,7 @@ namespace BridaVo.Droid
         public void RestartApp()
         {
             StartActivity(typeof(LoginActivity));
+            Finish();
         }
         /// <summary>
         /// Returns false when fine location permission is missing, when there is no last GPS fix,

@@ -270,14 +270,15 @@ namespace BridaVo.Fragments
         }
 
         /// <summary>
-        /// The HUD is dismissed after the await whether the call succeeds or not. Unlike decline,
-        /// accepting does not reload the lists here.
+        /// The HUD is dismissed after the await whether the call succeeds or not. As with decline,
+        /// the lists are reloaded so the accepted invitation goes away and the group shows.
         /// </summary>
         private async void AcceptInvitation(string confirmationCode)
         {
             AndroidHUD.AndHUD.Shared.Show(Activity, null);
             await ApiService.Instance.AcceptGroupInvitationAsync(confirmationCode);
             AndroidHUD.AndHUD.Shared.Dismiss(Activity);
+            ReloadNotifAndGroups();
         }
 
         /// <summary>

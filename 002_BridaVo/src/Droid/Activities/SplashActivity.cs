@@ -98,9 +98,6 @@ namespace BridaVo.Droid.Activities
         protected override void OnResume()
         {
             base.OnResume();
-            // OnStart and OnResume both call StartApplication, so a normal launch runs Checks
-            // twice in parallel. Each run can start the next activity and flush caches.
-            StartApplication();
         }
 
         protected override void OnStart()
@@ -145,12 +142,6 @@ namespace BridaVo.Droid.Activities
                     if (!isloggedIn)
                     {
                         AppModel.Instance.FlushEventCache();
-                    }
-                    else
-                    {
-                        // A logged-in user causes MainActivity to be started here and again below,
-                        // after the version checks.
-                        StartActivity(typeof(MainActivity));
                     }
 
                     // The cached version is saved before the async check, which is expected to

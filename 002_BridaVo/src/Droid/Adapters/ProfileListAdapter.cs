@@ -133,7 +133,7 @@ namespace BridaVo.Droid.Adapters
                     // highlighted as well.
                     if (userItem.Nickname == AppModel.Instance.CurrentUser.Nickname)
                     {
-                        view.FindViewById<ImageView>(Resource.Id.helmetImg).SetImageResource(LornerenHelper.GetHelmetResource(Convert.ToInt32(userItem.Type)));
+                        view.FindViewById<ImageView>(Resource.Id.helmetImg).SetImageResource(LornerenHelper.GetHelmetResource(Convert.ToInt32(AppModel.Instance.CurrentUser.Type)));
                         view.FindViewById<ImageView>(Resource.Id.helmetImg).Visibility = ViewStates.Visible;
                         view.FindViewById<TextView>(Resource.Id.standingPosLabel).SetTextColor(Android.Graphics.Color.ParseColor("#3D73E0"));
                         view.FindViewById<TextView>(Resource.Id.usernameLabel).SetTextColor(Android.Graphics.Color.ParseColor("#3D73E0"));
