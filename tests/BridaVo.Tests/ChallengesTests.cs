@@ -136,7 +136,7 @@ namespace BridaVo.Tests
             var opened = Device.OpenedIntents.Count;
             App.Do("tap validateInstagramButton");
             Assert.Equal(opened, Device.OpenedIntents.Count);
-            Device.InstallPackage("com.instagram.android");
+            App.Do("install com.instagram.android");
             App.Do("tap validateInstagramButton");
             Assert.Contains("com.instagram.android", Device.OpenedIntents.Last());
 

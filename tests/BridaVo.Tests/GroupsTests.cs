@@ -156,20 +156,20 @@ namespace BridaVo.Tests
             await GroupAsync(ann + "B", bob);
             await LogInAsync(bob);
             OpenTab();
-            var screen = App.Do("tap notifButton1"); // the lowest row: the first invitation
+            var screen = App.Do("tap notifButton1 0"); // the upper row: the second invitation
             Assert.Equal(1, Count(screen, "[notifButton2] Button \"Decline\""));
-            Assert.Contains($"[GroupTitle] TextView \"{ann}A(0 pts)\"", screen);
+            Assert.Contains($"[GroupTitle] TextView \"{ann}B(0 pts)\"", screen);
             screen = App.Do("tap notifButton2");
             Assert.DoesNotContain("[notifButton", screen);
-            Assert.DoesNotContain($"{ann}B(", screen);
+            Assert.DoesNotContain($"{ann}A(", screen);
 
             await LogInAsync(ann);
             screen = OpenTab();
-            Assert.Contains($"\"{bob} declined the invitation to {ann}B.\"", screen);
+            Assert.Contains($"\"{bob} declined the invitation to {ann}A.\"", screen);
             screen = App.Do("tap notifButton1");
             Assert.DoesNotContain("declined", screen);
 
-            Assert.Contains($"join the group {ann}B.", await NotificationsOfAsync(bob));
+            Assert.Contains($"join the group {ann}A.", await NotificationsOfAsync(bob));
         }
 
         [Fact]

@@ -32,6 +32,7 @@ namespace BridaVo.Tests
             listener.Stop();
             Environment.SetEnvironmentVariable("BRIDAVO_API", $"http://127.0.0.1:{Port}/");
             Environment.SetEnvironmentVariable("BRIDAVO_SETTINGS", Path.Combine(Path.GetTempPath(), $"bridavo-tests-{Port}.json"));
+            File.Delete(Path.Combine(Path.GetTempPath(), $"bridavo-tests-{Port}.device.json"));   // what the phone kept in an earlier run
             AppModel.Instance.ClientInfo = new ClientInfo { BundleVersion = "10", ClientType = "Android" };
             AppDomain.CurrentDomain.ProcessExit += (s, e) => Stop();
         }

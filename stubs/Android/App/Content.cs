@@ -124,6 +124,20 @@ namespace Android.Content
 				return files.TryGetValue(name, out var p) ? p : files[name] = new SharedPreferences();
 		}
 
+		/// <summary>Every file's values, for the phone to keep.</summary>
+		internal static Dictionary<string, Dictionary<string, bool>> All()
+		{
+			lock (files)
+				return files.ToDictionary(f => f.Key, f => { lock (f.Value.map) return f.Value.map.Where(v => v.Value is bool).ToDictionary(v => v.Key, v => (bool)v.Value); });
+		}
+
+		internal void Put(Dictionary<string, bool> values)
+		{
+			lock (map)
+				foreach (var v in values)
+					map[v.Key] = v.Value;
+		}
+
 		public ISharedPreferencesEditor Edit() => new Editor(this);
 
 		public bool GetBoolean(string key, bool defValue)
@@ -144,6 +158,7 @@ namespace Android.Content
 				lock (prefs.map)
 					foreach (var c in changes)
 						prefs.map[c.Key] = c.Value;
+				DeviceState.Save();
 			}
 
 			public ISharedPreferencesEditor PutBoolean(string key, bool value)

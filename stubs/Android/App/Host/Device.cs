@@ -52,6 +52,7 @@ namespace Android.Host
 		{
 			lock (DeviceState.Gate)
 				DeviceState.Granted.Add(permission);
+			DeviceState.Save();
 		}
 
 		public static void InstallPackage(string package)
@@ -72,6 +73,7 @@ namespace Android.Host
 				CloseAll();
 				if (Application.Current == null)
 				{
+					DeviceState.Load();
 					var type = app.GetTypes().FirstOrDefault(t => t.IsDefined(typeof(ApplicationAttribute), false));
 					var application = (Application)Activator.CreateInstance(type, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { IntPtr.Zero, JniHandleOwnership.DoNotTransfer }, null);
 					application.OnCreate();
@@ -114,7 +116,7 @@ namespace Android.Host
 			Action action = verb switch
 			{
 				"screen" => () => { },
-				"tap" => () => Find(Arg(0)).Tap(),
+				"tap" => () => (args.Length > 1 ? Printed(Arg(0)).ElementAtOrDefault(Number(1)) ?? throw new ArgumentException(rest + " is not on screen") : Find(Arg(0))).Tap(),
 				"type" => () => (Arg(0) == "dialog" ? Field(TopDialog?.ContentView) ?? throw new ArgumentException("no field in a dialog") : As<EditText>(Arg(0))).Type(rest.Length > Arg(0).Length ? rest.Substring(Arg(0).Length + 1) : ""),
 				"done" => () => As<TextView>(Arg(0)).PressImeAction(Android.Views.InputMethods.ImeAction.Done),
 				"item" => () => As<AdapterView>(Arg(0)).ClickItem(Number(1)),
@@ -126,6 +128,7 @@ namespace Android.Host
 				"grant" => Grant,
 				"gps" => () => SetLocation(double.Parse(Arg(0), CultureInfo.InvariantCulture), double.Parse(Arg(1), CultureInfo.InvariantCulture), args.Length > 2 && args[2] == "mock"),
 				"facebook" => () => FacebookHost.Token = rest.Length > 0 ? rest : null,
+				"install" => () => InstallPackage(Arg(0)),
 				"wait" => null,
 				"quit" => () => CloseAll(),
 				_ => throw new ArgumentException("unknown command: " + verb)
@@ -191,6 +194,17 @@ namespace Android.Host
 			var roots = Dialogs().Select(d => d.ContentView).Where(v => v != null).Reverse().ToList();
 			roots.Add(Activity.Top?.ContentRoot);
 			return roots.Select(r => Visible(r, id)).FirstOrDefault(v => v != null) ?? throw new ArgumentException(idName + " is not on screen");
+		}
+
+		/// <summary>The visible views with this id name in the order the screen prints them: the current activity's, then the dialogs', bottom first.</summary>
+		static IEnumerable<View> Printed(string idName)
+		{
+			int id = AppResources.IdOf("id", idName);
+			if (id == 0)
+				throw new ArgumentException("no id " + idName);
+			IEnumerable<View> All(View v) => v == null || v.Visibility != ViewStates.Visible ? Enumerable.Empty<View>()
+				: (v.Id == id ? new[] { v } : Enumerable.Empty<View>()).Concat((v as ViewGroup)?.Children.SelectMany(All) ?? Enumerable.Empty<View>());
+			return Dialogs().Select(d => d.ContentView).Prepend(Activity.Top?.ContentRoot).SelectMany(All).ToList();
 		}
 
 		static View Visible(View v, int id)

@@ -1,7 +1,9 @@
-// Stand-in for Android's main Looper: one UI thread with a SynchronizationContext; delayed posts run in virtual time.
+// Stand-in for Android's main Looper: one UI thread with a SynchronizationContext; delayed posts run in virtual time;
+// idle once the UI queue, the work the app started off the UI thread and its HTTP requests have ended.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Diagnostics.Tracing;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 
@@ -13,8 +15,17 @@ namespace Android.Host
 		static readonly Queue<Action> queue = new Queue<Action>();
 		static readonly List<(long Due, long Seq, Action Run)> delayed = new List<(long, long, Action)>();
 		static long seq, now;
-		static int outstanding, http, busy;
+		static int outstanding, http, busy, running;
 		static Thread thread;
+		static HttpRequests requests;
+
+		// The UI thread's execution context carries this mark, and so does the work the app starts
+		// from it (tasks, their continuations, pool items): a thread counts as running while in it.
+		static readonly AsyncLocal<object> mark = new AsyncLocal<object>(e =>
+		{
+			if (e.ThreadContextChanged && !IsCurrent)
+				Interlocked.Add(ref running, e.CurrentValue != null ? 1 : -1);
+		});
 
 		internal static long Now => Interlocked.Read(ref now);
 		internal static bool IsCurrent => Thread.CurrentThread == thread;
@@ -28,16 +39,7 @@ namespace Android.Host
 				thread = new Thread(Loop) { IsBackground = true, Name = "main" };
 				thread.Start();
 			}
-			// HTTP requests in flight count as work: the app awaits them off the UI thread too.
-			DiagnosticListener.AllListeners.Subscribe(new Observer<DiagnosticListener>(l =>
-			{
-				if (l.Name == "HttpHandlerDiagnosticListener")
-					l.Subscribe(new Observer<KeyValuePair<string, object>>(e =>
-					{
-						if (e.Key == "System.Net.Http.Request") Interlocked.Increment(ref http);
-						else if (e.Key == "System.Net.Http.Response") Interlocked.Decrement(ref http);
-					}));
-			}));
+			requests = new HttpRequests();
 		}
 
 		internal static void Post(Action action)
@@ -65,6 +67,7 @@ namespace Android.Host
 		static void Loop()
 		{
 			SynchronizationContext.SetSynchronizationContext(new UiContext());
+			mark.Value = gate;
 			while (true)
 			{
 				Action action;
@@ -106,7 +109,7 @@ namespace Android.Host
 		static bool Quiet()
 		{
 			lock (gate)
-				return queue.Count == 0 && busy == 0 && Volatile.Read(ref outstanding) <= 0 && Volatile.Read(ref http) <= 0 && ThreadPool.PendingWorkItemCount == 0;
+				return queue.Count == 0 && busy == 0 && Volatile.Read(ref outstanding) <= 0 && Volatile.Read(ref http) <= 0 && Volatile.Read(ref running) <= 0 && ThreadPool.PendingWorkItemCount == 0;
 		}
 
 		internal static void WaitIdle(long boundMs, bool advance = false)
@@ -176,13 +179,20 @@ namespace Android.Host
 			public override SynchronizationContext CreateCopy() => this;
 		}
 
-		sealed class Observer<T> : IObserver<T>
+		/// <summary>HTTP requests in flight count as work, from their start until their content is read or they fail.</summary>
+		sealed class HttpRequests : EventListener
 		{
-			readonly Action<T> next;
-			public Observer(Action<T> next) => this.next = next;
-			public void OnNext(T value) => next(value);
-			public void OnError(Exception error) { }
-			public void OnCompleted() { }
+			protected override void OnEventSourceCreated(EventSource source)
+			{
+				if (source.Name == "System.Net.Http")
+					EnableEvents(source, EventLevel.Informational);
+			}
+
+			protected override void OnEventWritten(EventWrittenEventArgs e)
+			{
+				if (e.EventName == "RequestStart") Interlocked.Increment(ref http);
+				else if (e.EventName == "RequestStop") Interlocked.Decrement(ref http);
+			}
 		}
 	}
 }
