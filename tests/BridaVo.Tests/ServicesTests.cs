@@ -53,11 +53,10 @@ namespace BridaVo.Tests
             Assert.Equal(LoginResponseStatus.RequireEmailVerification, await LoginAsync(held, "secret12"));
         }
 
-        [Fact]
-        public async Task UnknownFacebookTokenAsksForRegistrationThenLogsIn()
+        /// <summary>An unknown provider token asks for registration; registered with the provider's user, the same token logs in. The player's name.</summary>
+        static async Task<string> SignUpWithAsync(SocialProvider provider, string token)
         {
-            var token = "fb-" + TestServer.NewName();
-            var info = new ExternalLoginInfo(SocialProvider.Facebook) { AccessToken = token };
+            var info = new ExternalLoginInfo(provider) { AccessToken = token };
             Assert.Equal(LoginResponseStatus.NotRegistered, await Api.ExternalLoginAsync(info));
             Assert.Same(info, Model.ExternalLoginInfo);
             Assert.False(string.IsNullOrEmpty(info.UserId));
@@ -65,19 +64,19 @@ namespace BridaVo.Tests
 
             var name = TestServer.NewName();
             Assert.True(await Api.RegisterUserAsync(new RegisterParam { username = name, email = info.User.Email, type = "3", lang_id = "1", external_user_id = info.UserId, external_provider = info.GetProviderKey() }));
-            Assert.Equal(LoginResponseStatus.Logged, await Api.ExternalLoginAsync(new ExternalLoginInfo(SocialProvider.Facebook) { AccessToken = token }));
+            Assert.Equal(LoginResponseStatus.Logged, await Api.ExternalLoginAsync(new ExternalLoginInfo(provider) { AccessToken = token }));
+            return name;
         }
+
+        [Fact]
+        public async Task UnknownFacebookTokenAsksForRegistrationThenLogsIn() =>
+            await SignUpWithAsync(SocialProvider.Facebook, "fb-" + TestServer.NewName());
 
         [Fact]
         public async Task CallsNoScreenMakesAppleSignInModelsUsersFakeValidationAndChecksOffline()
         {
             var token = "apple-" + TestServer.NewName();
-            var info = new ExternalLoginInfo(SocialProvider.Apple) { AccessToken = token };
-            Assert.Equal(LoginResponseStatus.NotRegistered, await Api.ExternalLoginAsync(info));
-            Assert.Same(info, Model.ExternalLoginInfo);
-            var name = TestServer.NewName();
-            Assert.True(await Api.RegisterUserAsync(new RegisterParam { username = name, email = info.User.Email, type = "5", lang_id = "1", external_user_id = info.UserId, external_provider = info.GetProviderKey() }));
-            Assert.Equal(LoginResponseStatus.Logged, await Api.ExternalLoginAsync(new ExternalLoginInfo(SocialProvider.Apple) { AccessToken = token }));
+            var name = await SignUpWithAsync(SocialProvider.Apple, token);
             Assert.Equal(LoginResponseStatus.NotRegistered, await Api.ExternalLoginAsync(new ExternalLoginInfo(SocialProvider.Facebook) { AccessToken = token }));
 
             Assert.True(await Api.GetAutoModelsListAsync());

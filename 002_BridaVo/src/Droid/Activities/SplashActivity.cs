@@ -95,11 +95,6 @@ namespace BridaVo.Droid.Activities
             Xamarin.Facebook.AppEvents.AppEventsLogger.NewLogger(this).LogEvent("Splash screen");
         }
 
-        protected override void OnResume()
-        {
-            base.OnResume();
-        }
-
         protected override void OnStart()
         {
             base.OnStart();

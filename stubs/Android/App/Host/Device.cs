@@ -186,11 +186,15 @@ namespace Android.Host
 		static T As<T>(string idName) where T : View => Find(idName) as T ?? throw new ArgumentException(idName + " is not a " + typeof(T).Name);
 
 		/// <summary>The first visible view with this id name: in the open dialogs (top first), then in the current activity.</summary>
-		static View Find(string idName)
+		static int IdOf(string idName)
 		{
 			int id = AppResources.IdOf("id", idName);
-			if (id == 0)
-				throw new ArgumentException("no id " + idName);
+			return id != 0 ? id : throw new ArgumentException("no id " + idName);
+		}
+
+		static View Find(string idName)
+		{
+			int id = IdOf(idName);
 			var roots = Dialogs().Select(d => d.ContentView).Where(v => v != null).Reverse().ToList();
 			roots.Add(Activity.Top?.ContentRoot);
 			return roots.Select(r => Visible(r, id)).FirstOrDefault(v => v != null) ?? throw new ArgumentException(idName + " is not on screen");
@@ -199,9 +203,7 @@ namespace Android.Host
 		/// <summary>The visible views with this id name in the order the screen prints them: the current activity's, then the dialogs', bottom first.</summary>
 		static IEnumerable<View> Printed(string idName)
 		{
-			int id = AppResources.IdOf("id", idName);
-			if (id == 0)
-				throw new ArgumentException("no id " + idName);
+			int id = IdOf(idName);
 			IEnumerable<View> All(View v) => v == null || v.Visibility != ViewStates.Visible ? Enumerable.Empty<View>()
 				: (v.Id == id ? new[] { v } : Enumerable.Empty<View>()).Concat((v as ViewGroup)?.Children.SelectMany(All) ?? Enumerable.Empty<View>());
 			return Dialogs().Select(d => d.ContentView).Prepend(Activity.Top?.ContentRoot).SelectMany(All).ToList();
