@@ -10,6 +10,7 @@ using System.Net.Http.Headers;
 using System.Net.Http;
 using System.Text;
 using System.Linq;
+using System.Globalization;
 using BridaVo.services.@params;
 using Plugin.Settings.Abstractions;
 using Plugin.Settings;
@@ -399,7 +400,7 @@ namespace BridaVo.services
                     var strContent = await response.Content.ReadAsStringAsync();
                     JObject result = JObject.Parse(strContent);
                     JToken versionNumber = result["data"]["version"];
-                    float vNumber = (float)Convert.ToDouble((string)versionNumber);
+                    float vNumber = (float)Convert.ToDouble((string)versionNumber, CultureInfo.InvariantCulture);
                     AppModel.Instance.VersionNumberEvents = vNumber;
                     return true;
 
@@ -763,7 +764,7 @@ namespace BridaVo.services
                     var strContent = await response.Content.ReadAsStringAsync();
                     JObject result = JObject.Parse(strContent);
                     JToken versionNumber = result["data"]["version"];
-                    float vNumber = (float)Convert.ToDouble((string)versionNumber);
+                    float vNumber = (float)Convert.ToDouble((string)versionNumber, CultureInfo.InvariantCulture);
 
                     AppModel.Instance.VersionNumberChallenges = vNumber;
 

@@ -43,7 +43,7 @@ class State
     public List<Cat> Cats;
     public List<Act> Acts = new List<Act>();
     public JsonNode Models;
-    public int ChallengesVersion, EventsVersion;
+    public double ChallengesVersion, EventsVersion;
     public List<User> Users = new List<User>();
     public Dictionary<string, User> Tokens = new Dictionary<string, User>();
     public List<Ext> Exts = new List<Ext>();
@@ -57,8 +57,8 @@ class State
     public State(string file)
     {
         var root = JsonNode.Parse(File.ReadAllText(file), null, new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip }).AsObject();
-        ChallengesVersion = (int)root["versions"]["challenges"];
-        EventsVersion = (int)root["versions"]["events"];
+        ChallengesVersion = (double)root["versions"]["challenges"];
+        EventsVersion = (double)root["versions"]["events"];
         texts = root["texts"].AsObject();
         Models = root["car_models"];
         Cats = root["categories"].AsArray().Select(c => new Cat

@@ -2,7 +2,10 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Android.Host;
+using BridaVo.Droid;
+using BridaVo.Droid.Adapters;
 using BridaVo.services;
+using BridaVo.vo;
 using Xunit;
 
 namespace BridaVo.Tests
@@ -162,6 +165,32 @@ namespace BridaVo.Tests
                 Assert.Equal(i % 2 == 1 ? "Moléson" : fav, Top(screen));
                 Assert.Contains(i % 2 == 1 ? "\"Validate\"" : "\"Not on site\"", Line(screen, "validateButton"));
             }
+        }
+
+        [Fact]
+        public void ARecycledChallengeOrEventCardRunsEachHandlerOnce()
+        {
+            App.Start();
+            var tap = typeof(Android.Views.View).GetMethod("Tap", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            int taps = 0;
+            var challenges = new ChallengeCardAdapter(Device.CurrentActivity);
+            challenges.AddAll(new[] { new ChallengeVO { Title = "A" }, new ChallengeVO { Title = "B" } });
+            challenges.SetOnFavorizeHandler(() => taps++);
+            challenges.SetOnCloseHandler(() => taps++);
+            challenges.SetOnGoDetailHandler(() => taps++);
+            var card = challenges.GetView(1, challenges.GetView(0, null, null), null);
+            foreach (var id in new[] { Resource.Id.cardLikeButton, Resource.Id.closeButton, Resource.Id.detailButton })
+                tap.Invoke(card.FindViewById(id), null);
+            Assert.Equal(3, taps);
+
+            var events = new EventCardAdapter(Device.CurrentActivity);
+            events.AddAll(new[] { new EventVO { StartDate = "2026-05-01", EndDate = "2026-05-01" }, new EventVO { StartDate = "2026-06-01", EndDate = "2026-06-02" } });
+            events.SetOnCloseHandler(() => taps++);
+            events.SetOnGoDetailHandler(() => taps++);
+            card = events.GetView(1, events.GetView(0, null, null), null);
+            foreach (var id in new[] { Resource.Id.close_button, Resource.Id.detail_button })
+                tap.Invoke(card.FindViewById(id), null);
+            Assert.Equal(5, taps);
         }
 
         [Fact]

@@ -105,6 +105,7 @@ namespace BridaVo.Tests
             App.NewPhone();
             await App.StartLoggedInAsync();
             Assert.Contains("permission request: ACCESS_COARSE_LOCATION, ACCESS_FINE_LOCATION", App.Do("screen"));
+            App.Do("tap MontagneButton");   // a filter before the map is ready has no pins to filter
             var main = (MainActivity)Device.CurrentActivity;
             var moleson = new BridaVo.vo.ChallengeVO { Latitude = "46.5497", Longitude = "7.0181" };
             bool InsideAt(double dLat, bool mock = false)

@@ -126,6 +126,8 @@ namespace BridaVo.Tests
         public async Task GameClosedShowsTheEndNoticeOnTheFirstVisitAndTurnsTheLinkButtonOff()
         {
             App.ClearData();
+            await App.StartLoggedInAsync();
+            Assert.DoesNotContain("[endGame]", App.Do("tap menu_item_5"));   // a visit while the game is on uses up no notice
             await App.StartLoggedInAsync("--closed");
             var screen = App.Do("tap menu_item_5");
             Assert.Contains("[infosEndGameTitle] TextView \"The season is over\"", screen);

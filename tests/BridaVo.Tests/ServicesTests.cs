@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 using BridaVo.services;
@@ -228,8 +229,12 @@ namespace BridaVo.Tests
             Assert.True(await Api.CheckAppUpdateRequiredAsync());
             Assert.True(await Api.CheckGameClosedAsync());
             Assert.True(Constants.IS_GAME_FINISH);
+            // The dotted versions the server sends read the same on a phone whose decimal separator is a comma.
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
             Assert.True(await Api.CheckVersionNumberChallengesAsync());
-            Assert.Equal(1f, Model.VersionNumberChallenges);
+            Assert.True(await Api.CheckVersionNumberEventsAsync());
+            Assert.Equal(1.1f, Model.VersionNumberChallenges);
+            Assert.Equal(1.1f, Model.VersionNumberEvents);
             TestServer.Start();
             Assert.True(await Api.CheckGameClosedAsync());
         }

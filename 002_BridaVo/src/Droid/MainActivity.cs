@@ -157,8 +157,9 @@ namespace BridaVo.Droid
         private void LoadFragment(int id, bool skipTransition = false)
         {
             // Tapping the active tab does not reload it. On the challenges tab it resets that
-            // fragment's view instead.
-            if (id == currentID)
+            // fragment's view instead. Over a secondary screen (settings, rules, a group) the tab
+            // is loaded again.
+            if (id == currentID && fragment is MainTabFragment)
             {
                 if (fragment is BridaVo.Fragments.ChallengesFragment)
                 {
@@ -247,8 +248,8 @@ namespace BridaVo.Droid
                 Android.Support.V4.App.FragmentTransaction transaction = SupportFragmentManager.BeginTransaction();
                 {
                     // The slide direction follows the tab order: moving to a lower index slides in
-                    // from the left, and to a higher one from the right. The same index cannot
-                    // reach this point.
+                    // from the left, and to a higher one from the right. The same index, tapped over
+                    // a secondary screen, replaces it without animation.
                     if (id < currentID)
                     {
                         transaction.SetCustomAnimations(Resource.Animation.pop_in_left, Resource.Animation.pop_out_right, Resource.Animation.pop_in_right, Resource.Animation.pop_out_left);

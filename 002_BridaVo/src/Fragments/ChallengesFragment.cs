@@ -261,11 +261,12 @@ namespace BridaVo.Fragments
 
         private void ReloadCurrentList()
         {
+            // Each reload takes ListView_ItemClick off before adding it again, so one tap runs it
+            // once.
+            this.listView.ItemClick -= ListView_ItemClick;
             if (this.currentChallengeSection == (int)ChallengeSection.Favorites)
             {
                 this.listView.Adapter = new ChallengeListAdapter(Activity, AppModel.Instance.GetFavoriteChallenges(this.currentSelectedType, this.currentSelectedCanton));
-                // Each reload adds ListView_ItemClick to ItemClick again; every handler added
-                // stays attached, so after n reloads one tap runs it n times.
                 this.listView.ItemClick += ListView_ItemClick;
             }
             else if (currentChallengeSection == (int)ChallengeSection.Validated)
@@ -291,6 +292,7 @@ namespace BridaVo.Fragments
 
                 results = AppModel.Instance.GetNormalChallenges("", "");
                 listView.Adapter = new ChallengeListAdapter(Activity, results);
+                listView.ItemClick -= ListView_ItemClick;
                 listView.ItemClick += ListView_ItemClick;
 
             }

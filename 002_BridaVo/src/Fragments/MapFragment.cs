@@ -81,7 +81,7 @@ namespace BridaVo.Fragments
         BridaVo.Droid.views.SlidingButtonsLayout mapSlidingMenu;
         Button filterButton;
         Android.OS.Bundle sInstanceState;
-        private Dictionary<ChallengeVO, Marker> markersHashMap;
+        private Dictionary<ChallengeVO, Marker> markersHashMap = new Dictionary<ChallengeVO, Marker>();
 
         String[] PermissionsLocation = {
             Android.Manifest.Permission.AccessCoarseLocation,
@@ -387,7 +387,7 @@ namespace BridaVo.Fragments
         {            
             // Filtering only toggles the visibility of markers that already exist. "All" shows
             // every marker, and any other value shows the markers whose CategoryId equals it
-            // exactly. This iterates markersHashMap, which is null until LoadItems has started.
+            // exactly. This iterates markersHashMap, which is empty until LoadItems adds the pins.
             foreach(var item in markersHashMap)
             {
                 if(type == "All")

@@ -177,15 +177,15 @@ namespace BridaVo.Fragments
         }
 
         /// <summary>
-        /// Sets the flag on the first display even when the game is not over. The end-of-game
-        /// overlay therefore never appears if the game ends after that first visit.
+        /// Shows the end-of-game overlay on the first display once the game is over, and sets the
+        /// flag only then, so visits before the end do not use it up.
         /// </summary>
         void DisplayInfos()
         {
             var prefs = PreferenceManager.GetDefaultSharedPreferences(Activity);
             bool welcomeScreenShown = prefs.GetBoolean("engame_info_displayed", false);
 
-            if (!welcomeScreenShown)
+            if (!welcomeScreenShown && Constants.IS_GAME_FINISH)
             {
                 ISharedPreferencesEditor editor = prefs.Edit();
                 editor.PutBoolean("engame_info_displayed", true);

@@ -144,7 +144,7 @@ namespace BridaVo.Droid.Activities
                     // strictly higher, so a decrease or an equal value keeps it.
                     oldChallengesVersion = AppModel.Instance.VersionNumberChallenges;
                     // This is async void and not awaited, so navigation below can happen before
-                    // the check finishes. Its exceptions do not reach this try/catch.
+                    // the check finishes. A failed check answers false and keeps the cache.
                     CheckChallengesNewVersionNumber();
 
                     oldEventsVersion = AppModel.Instance.VersionNumberEvents;
@@ -185,6 +185,7 @@ namespace BridaVo.Droid.Activities
             }
             catch
             {
+                AndHUD.Shared.Dismiss(this);
                 ShowConnectionErrorPopup();
             }
         }
@@ -196,7 +197,7 @@ namespace BridaVo.Droid.Activities
         /// </summary>
         private async void CheckChallengesNewVersionNumber()
         {
-            var isChallengesUpdated = await ApiService.Instance.CheckVersionNumberChallengesAsync(true);
+            var isChallengesUpdated = await ApiService.Instance.CheckVersionNumberChallengesAsync();
             if (isChallengesUpdated && AppModel.Instance.VersionNumberChallenges > oldChallengesVersion)
             {
                 AppModel.Instance.FlushChallengesCache();
@@ -205,7 +206,7 @@ namespace BridaVo.Droid.Activities
 
         private async void CheckEventsNewVersionNumber()
         {
-            var isEventsUpdated = await ApiService.Instance.CheckVersionNumberEventsAsync(true);
+            var isEventsUpdated = await ApiService.Instance.CheckVersionNumberEventsAsync();
             if (isEventsUpdated && AppModel.Instance.VersionNumberEvents > oldEventsVersion)
             {
                 AppModel.Instance.FlushEventCache();

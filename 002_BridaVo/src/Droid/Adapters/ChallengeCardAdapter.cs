@@ -76,6 +76,28 @@ namespace BridaVo.Droid.Adapters
                 contentView = LayoutInflater.From(Context).Inflate(Resource.Layout.challengeCardLayout, null);
                 viewHolder = new ViewHolder(contentView);
                 contentView.Tag = viewHolder;
+                // Subscribed once per inflated view, so a recycled card fires each handler once.
+                viewHolder.FavButton.Touch += (object sender, View.TouchEventArgs e) =>
+                {
+                    // Acts only when the finger lifts, so a press that starts a swipe does not count
+                    // by itself.
+                    if (e.Event.Action == MotionEventActions.Up)
+                    {
+                        onFavorizeHandler();
+                    }
+                };
+
+                // Throws NullReferenceException if SetOnCloseHandler was never called; the same holds
+                // for the other two handlers.
+                viewHolder.CloseButton.Click += (a, b) => onCloseModalHandler();
+
+                viewHolder.DetailButton.Touch += (object sender, View.TouchEventArgs e) =>
+                {
+                    if (e.Event.Action == MotionEventActions.Up)
+                    {
+                        onGoDetailHandler();
+                    }
+                };
             }
             else
             {
@@ -102,29 +124,6 @@ namespace BridaVo.Droid.Adapters
             // Picks the selected drawable only when Status is exactly "favorite"; any other value,
             // null included, shows the unselected one.
             viewHolder.FavButton.SetImageResource(vo.Status == "favorite" ? Resource.Drawable.AppModelSubmitSelected : Resource.Drawable.notFavorizeButtonPng);
-            // This subscribes again on each bind, so a recycled card fires the handler once per
-            // earlier bind.
-            viewHolder.FavButton.Touch += (object sender, View.TouchEventArgs e) =>
-            {
-                // Acts only when the finger lifts, so a press that starts a swipe does not count
-                // by itself.
-                if (e.Event.Action == MotionEventActions.Up)
-                {
-                    onFavorizeHandler();
-                }
-            };
-
-            // Throws NullReferenceException if SetOnCloseHandler was never called; the same holds
-            // for the other two handlers.
-            viewHolder.CloseButton.Click += (a, b) => onCloseModalHandler();
-
-            viewHolder.DetailButton.Touch += (object sender, View.TouchEventArgs e) =>
-            {
-                if (e.Event.Action == MotionEventActions.Up)
-                {
-                    onGoDetailHandler();
-                }
-            };
 
 
             return contentView;

@@ -68,6 +68,18 @@ namespace BridaVo.Droid.Adapters
                 contentView = LayoutInflater.From(Context).Inflate(Resource.Layout.EventCardLayout, parent, false);
                 viewHolder = new ViewHolder(contentView);
                 contentView.Tag = viewHolder;
+                // Subscribed once per inflated view, so a recycled card fires each handler once,
+                // and a missing handler throws NullReferenceException.
+                viewHolder.CloseButton.Click += (a, b) => onCloseModalHandler();
+
+                viewHolder.DetailButton.Touch += (object sender, View.TouchEventArgs e) =>
+                {
+                    // Fires only when the finger lifts.
+                    if (e.Event.Action == MotionEventActions.Up)
+                    {
+                        onGoDetailHandler();
+                    }
+                };
             }
             else
             {
@@ -100,18 +112,6 @@ namespace BridaVo.Droid.Adapters
                                      .Transform(new CircleTransformation(30, vo.Type == ChallengeType.premium ? "#E5B73C" : "#ffffff"))
                                      .Into(viewHolder.ImgView);
 
-            // Subscribed on each bind, so recycled cards pile up handlers, and a missing handler
-            // throws NullReferenceException.
-            viewHolder.CloseButton.Click += (a, b) => onCloseModalHandler();
-
-            viewHolder.DetailButton.Touch += (object sender, View.TouchEventArgs e) =>
-            {
-                // Fires only when the finger lifts.
-                if (e.Event.Action == MotionEventActions.Up)
-                {
-                    onGoDetailHandler();
-                }
-            };
 
             return contentView;
         }
