@@ -11,7 +11,7 @@ namespace BridaVo.Device
 			// The launcher's screen (the splash) is shown as the next activity covers it.
 			string launcher = null;
 			Android.Host.Device.Covered = screen => launcher ??= screen;
-			Android.Host.Device.Start(typeof(BridaVo.Droid.BridaVolication).Assembly);
+			Android.Host.Device.Start(typeof(BridaVo.Droid.BridaVoApplication).Assembly);
 			Android.Host.Device.Covered = null;
 			Console.Write(launcher + Android.Host.Device.Screen());
 			string line;

@@ -8,7 +8,7 @@ namespace BridaVo.Tests
     /// <summary>Drives the app through the Device, as a person does, against the server stand-in.</summary>
     public static class App
     {
-        static readonly System.Reflection.Assembly Assembly = typeof(BridaVo.Droid.BridaVolication).Assembly;
+        static readonly System.Reflection.Assembly Assembly = typeof(BridaVo.Droid.BridaVoApplication).Assembly;
 
         /// <summary>Starts the app from its launcher in a new process, with the server started with these options.</summary>
         public static string Start(params string[] serverOptions)

@@ -168,8 +168,8 @@ namespace BridaVo.Fragments
 
                 // When the rationale should be shown, the app-wide flag allows only one more
                 // system prompt per process. After that the map is set up without asking again.
-                if (BridaVo.Droid.BridaVolication.shouldAskLocationPermissionsIfnotGranted){
-                    BridaVo.Droid.BridaVolication.shouldAskLocationPermissionsIfnotGranted = false;
+                if (BridaVo.Droid.BridaVoApplication.shouldAskLocationPermissionsIfnotGranted){
+                    BridaVo.Droid.BridaVoApplication.shouldAskLocationPermissionsIfnotGranted = false;
                     RequestPermissions(PermissionsLocation, REQUEST_LOCATIONS);
                 }else{
                     SetupMap(sInstanceState);
@@ -181,7 +181,7 @@ namespace BridaVo.Fragments
                 Android.Util.Log.Info(TAG, "requesPermission");
                 // The flag is cleared here as well, so a later rationale case will not prompt a
                 // second time in this process.
-                BridaVo.Droid.BridaVolication.shouldAskLocationPermissionsIfnotGranted = false;
+                BridaVo.Droid.BridaVoApplication.shouldAskLocationPermissionsIfnotGranted = false;
                 RequestPermissions(PermissionsLocation, REQUEST_LOCATIONS);
 
             }

@@ -88,7 +88,7 @@ namespace BridaVo.Fragments
                 // The HUD is shown before the call and dismissed in Logout on either outcome.
                 AndHUD.Shared.Show(Context, null, -1, MaskType.Black);
                 // Set so the location permission prompt appears again for the next user.
-                BridaVolication.shouldAskLocationPermissionsIfnotGranted = true;
+                BridaVoApplication.shouldAskLocationPermissionsIfnotGranted = true;
                 Logout();
             };
             recommendButton.Click += (a, b) =>

@@ -14,7 +14,7 @@ using BridaVo.services;
 namespace BridaVo.Droid
 {
 	[Android.App.ApplicationAttribute]
-	public class BridaVolication : Application, Application.IActivityLifecycleCallbacks
+	public class BridaVoApplication : Application, Application.IActivityLifecycleCallbacks
 	{
 		static Context context;
 		protected static Activity CurrentActivity { get; private set; }
@@ -24,7 +24,7 @@ namespace BridaVo.Droid
 		/// Android creates this class itself, and Xamarin uses this handle constructor to build the
 		/// managed object around the Java one.
 		/// </summary>
-		public BridaVolication (IntPtr javaReference, global::Android.Runtime.JniHandleOwnership transfer)
+		public BridaVoApplication (IntPtr javaReference, global::Android.Runtime.JniHandleOwnership transfer)
 			: base (javaReference, transfer)
 		{
 
