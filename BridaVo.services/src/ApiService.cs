@@ -7,7 +7,6 @@ using BridaVo;
 using BridaVo.vo;
 using System.Collections.Generic;
 using System.Net.Http.Headers;
-using System.Net.Http;
 using System.Text;
 using System.Linq;
 using System.Globalization;
@@ -151,7 +150,7 @@ namespace BridaVo.services
             {
                 HttpResponseMessage result = await Client.GetAsync(requestUri);
 
-                if ((int)result.StatusCode == 200)
+                if (result.StatusCode == System.Net.HttpStatusCode.OK)
                 {
                     var strContent = await result.Content.ReadAsStringAsync();
                     JObject response = JObject.Parse(strContent);
@@ -199,7 +198,7 @@ namespace BridaVo.services
             {
                 HttpResponseMessage result = await Client.GetAsync(requestUri);
 
-                if ((int)result.StatusCode == 200)
+                if (result.StatusCode == System.Net.HttpStatusCode.OK)
                 {
                     var strContent = await result.Content.ReadAsStringAsync();
                     JObject response = JObject.Parse(strContent);
@@ -209,10 +208,10 @@ namespace BridaVo.services
                     List<ModelVO> modelList = new List<ModelVO>();
                     for (int i = 0; i < ja.Count; i++)
                     {
-                        ModelVO catVo = new ModelVO();
-                        catVo.Id = (int)ja[i]["id"];
-                        catVo.Name = (string)ja[i]["name"];
-                        modelList.Add(catVo);
+                        ModelVO modelVo = new ModelVO();
+                        modelVo.Id = (int)ja[i]["id"];
+                        modelVo.Name = (string)ja[i]["name"];
+                        modelList.Add(modelVo);
                     }
                     // Id -1 marks the local "other" choice. It is always appended after the
                     // server's models, so it is the last item.
@@ -241,7 +240,7 @@ namespace BridaVo.services
             {
                 HttpResponseMessage result = await Client.GetAsync(requestUri);
 
-                if ((int)result.StatusCode == 200)
+                if (result.StatusCode == System.Net.HttpStatusCode.OK)
                 {
                     var strContent = await result.Content.ReadAsStringAsync();
                     JObject response = JObject.Parse(strContent);
@@ -309,7 +308,7 @@ namespace BridaVo.services
             {
                 HttpResponseMessage result = await Client.GetAsync(requestUri);
 
-                if ((int)result.StatusCode == 200)
+                if (result.StatusCode == System.Net.HttpStatusCode.OK)
                 {
                     var strContent = await result.Content.ReadAsStringAsync();
                     JObject response = JObject.Parse(strContent);
@@ -395,7 +394,7 @@ namespace BridaVo.services
             try
             {
                 response = await Client.GetAsync(requestUri);
-                if ((int)response.StatusCode == 200)
+                if (response.StatusCode == System.Net.HttpStatusCode.OK)
                 {
                     var strContent = await response.Content.ReadAsStringAsync();
                     JObject result = JObject.Parse(strContent);
@@ -445,7 +444,7 @@ namespace BridaVo.services
                 
                 for (int i = 0; i < ja.Count; i++)
                 {
-                    EventVO ch = new EventVO()
+                    EventVO eventVo = new EventVO()
                     {
                         Id = (string)ja[i]["activity"]["id"],
 
@@ -471,8 +470,8 @@ namespace BridaVo.services
                     {
                         if (lang == (int)translations[j]["id_lang"])
                         {
-                            ch.Title = (string)translations[j]["title"];
-                            ch.Description = (string)translations[j]["description"];
+                            eventVo.Title = (string)translations[j]["title"];
+                            eventVo.Description = (string)translations[j]["description"];
 
                         }
                     }
@@ -480,24 +479,24 @@ namespace BridaVo.services
 
 
 
-                    DateTime result1;
-                    DateTime.TryParse(ch.EndDate, out result1);
+                    DateTime endDateTime;
+                    DateTime.TryParse(eventVo.EndDate, out endDateTime);
 
                     // The end is moved to 23:59 of its day so the event still counts during its
                     // last day. For example, an end date of day D at 00:00 becomes D at 23:59. If
                     // EndDate can't be parsed, the result is 23:59 on DateTime.MinValue.
-                    result1 = result1.AddHours(23);
-                    result1 = result1.AddMinutes(59);
+                    endDateTime = endDateTime.AddHours(23);
+                    endDateTime = endDateTime.AddMinutes(59);
                     
-                    ch.EndDateTime = result1;
+                    eventVo.EndDateTime = endDateTime;
 
-                    DateTime result2;
-                    DateTime.TryParse(ch.StartDate, out result2);
+                    DateTime startDateTime;
+                    DateTime.TryParse(eventVo.StartDate, out startDateTime);
 
                     // An unparseable StartDate leaves DateTime.MinValue.
-                    ch.StartDateTime = result2;
+                    eventVo.StartDateTime = startDateTime;
 
-                    result.Add(ch);
+                    result.Add(eventVo);
                 }
 
                 // The event objects are new and carry no Status. UpdateActivitesStatusAsync must
@@ -526,7 +525,7 @@ namespace BridaVo.services
             try
             {
                 HttpResponseMessage result = await Client.GetAsync(requestUri);
-                if ((int)result.StatusCode == 200)
+                if (result.StatusCode == System.Net.HttpStatusCode.OK)
                 {
                     JObject response = JObject.Parse(await result.Content.ReadAsStringAsync());
                     var data = (JArray)response["data"];
@@ -670,7 +669,7 @@ namespace BridaVo.services
             try
             {
                 HttpResponseMessage result = await Client.GetAsync(requestUri);
-                if ((int)result.StatusCode == 200)
+                if (result.StatusCode == System.Net.HttpStatusCode.OK)
                 {
                     // A 200 whose body isn't JSON still returns false, even though the server
                     // answered.
@@ -692,7 +691,7 @@ namespace BridaVo.services
             try
             {
                 HttpResponseMessage result = await Client.GetAsync(requestUri);
-                if ((int)result.StatusCode == 200)
+                if (result.StatusCode == System.Net.HttpStatusCode.OK)
                 {
                     JObject response = JObject.Parse(await result.Content.ReadAsStringAsync());
                     
@@ -722,7 +721,7 @@ namespace BridaVo.services
             try
             {
                 HttpResponseMessage result = await Client.DeleteAsync(requestUri);
-                if ((int)result.StatusCode == 200)
+                if (result.StatusCode == System.Net.HttpStatusCode.OK)
                 {
                     JObject response = JObject.Parse(await result.Content.ReadAsStringAsync());
                     foreach (var item in AppModel.Instance.Challenges.Where(item => activityid == item.Id))
@@ -759,7 +758,7 @@ namespace BridaVo.services
             {
                 response = await Client.GetAsync(requestUri);
 
-                if ((int)response.StatusCode == 200)
+                if (response.StatusCode == System.Net.HttpStatusCode.OK)
                 {
                     var strContent = await response.Content.ReadAsStringAsync();
                     JObject result = JObject.Parse(strContent);
@@ -793,7 +792,7 @@ namespace BridaVo.services
             try
             {
                 HttpResponseMessage result = await Client.GetAsync(requestUri);
-                if ((int)result.StatusCode == 200)
+                if (result.StatusCode == System.Net.HttpStatusCode.OK)
                 {
                     JObject response = JObject.Parse(await result.Content.ReadAsStringAsync());
                     return true;
@@ -817,7 +816,7 @@ namespace BridaVo.services
             try
             {
                 HttpResponseMessage response = await Client.GetAsync(requestUri);
-                if ((int)response.StatusCode == 200)
+                if (response.StatusCode == System.Net.HttpStatusCode.OK)
                 {
                     var strContent = await response.Content.ReadAsStringAsync();
 
@@ -894,7 +893,7 @@ namespace BridaVo.services
             try
             {
                 HttpResponseMessage result = await Client.GetAsync(requestUri);
-                if ((int)result.StatusCode == 200)
+                if (result.StatusCode == System.Net.HttpStatusCode.OK)
                 {
                     JObject response = JObject.Parse(await result.Content.ReadAsStringAsync());
                     return true;
@@ -915,7 +914,7 @@ namespace BridaVo.services
             try
             {
                 HttpResponseMessage result = await Client.GetAsync(requestUri);
-                if ((int)result.StatusCode == 200)
+                if (result.StatusCode == System.Net.HttpStatusCode.OK)
                 {
                     JObject response = JObject.Parse(await result.Content.ReadAsStringAsync());
                     return true;
@@ -945,13 +944,13 @@ namespace BridaVo.services
                 {
                     JObject response = JObject.Parse(await result.Content.ReadAsStringAsync());
 
-                    GroupVO newBook = new GroupVO();
-                    newBook.Id = (string)response["data"]["id"];
-                    newBook.Groupname = (string)response["data"]["name"];
+                    GroupVO newGroup = new GroupVO();
+                    newGroup.Id = (string)response["data"]["id"];
+                    newGroup.Groupname = (string)response["data"]["name"];
                     
                     // The new group goes only into LastGroupCreated, holding just id and name. It
                     // is not added to Groups.
-                    AppModel.Instance.LastGroupCreated = newBook;
+                    AppModel.Instance.LastGroupCreated = newGroup;
 
                     return true;
                 }
@@ -987,7 +986,7 @@ namespace BridaVo.services
             try
             {
                 HttpResponseMessage response = await Client.GetAsync(requestUri);
-                if ((int)response.StatusCode == 200)
+                if (response.StatusCode == System.Net.HttpStatusCode.OK)
                 {
                     var strContent = await response.Content.ReadAsStringAsync();
 
@@ -1100,7 +1099,7 @@ namespace BridaVo.services
             try
             {
                 HttpResponseMessage response = await Client.GetAsync(requestUri);
-                if ((int)response.StatusCode == 200)
+                if (response.StatusCode == System.Net.HttpStatusCode.OK)
                 {
                     var strContent = await response.Content.ReadAsStringAsync();
 
@@ -1139,7 +1138,7 @@ namespace BridaVo.services
             try
             {
                 HttpResponseMessage response = await Client.GetAsync(requestUri);
-                if ((int)response.StatusCode == 200)
+                if (response.StatusCode == System.Net.HttpStatusCode.OK)
                 {
                     
                     var strContent = await response.Content.ReadAsStringAsync();
@@ -1176,7 +1175,7 @@ namespace BridaVo.services
             try
             {
                 HttpResponseMessage response = await Client.GetAsync(requestUri);
-                if ((int)response.StatusCode == 200)
+                if (response.StatusCode == System.Net.HttpStatusCode.OK)
                 {
                     var strContent = await response.Content.ReadAsStringAsync();
                     
@@ -1264,7 +1263,7 @@ namespace BridaVo.services
             {
                 HttpResponseMessage result = await Client.PutAsync(requestUri, stringContent);
 
-                if ((int)result.StatusCode == 200)
+                if (result.StatusCode == System.Net.HttpStatusCode.OK)
                 {
                     JObject response = JObject.Parse(await result.Content.ReadAsStringAsync());
                     return true;
@@ -1371,7 +1370,7 @@ namespace BridaVo.services
                 // throws and ends as Error with CurrentErrorMsg untouched.
                 JObject jResponse = JObject.Parse(await response.Content.ReadAsStringAsync().ConfigureAwait(true));
 
-                if ((int)response.StatusCode == 200)
+                if (response.StatusCode == System.Net.HttpStatusCode.OK)
                 {
                     if (!string.IsNullOrEmpty((string)jResponse["token"]))
                     {
@@ -1389,7 +1388,7 @@ namespace BridaVo.services
                     // A 401 whose body has is_registred true means the account exists but is not
                     // yet usable: RequireEmailVerification. Any other failure falls through to the
                     // field errors.
-                    if ((int)response.StatusCode == 401 && jResponse.ContainsKey("is_registred") && (bool)jResponse["is_registred"])
+                    if (response.StatusCode == System.Net.HttpStatusCode.Unauthorized && jResponse.ContainsKey("is_registred") && (bool)jResponse["is_registred"])
                     {
                         return LoginResponseStatus.RequireEmailVerification;
                     }
@@ -1437,17 +1436,17 @@ namespace BridaVo.services
             {
                 // This endpoint takes the provider token form-encoded, unlike the JSON bodies used
                 // everywhere else.
-                var struc = new FormUrlEncodedContent(new[]
+                var formContent = new FormUrlEncodedContent(new[]
                 {
                 new KeyValuePair<string, string>("token", loginInfo.AccessToken)
             });
 
 
-                HttpResponseMessage responseMessage = await Client.PostAsync(requestUri, struc);
+                HttpResponseMessage responseMessage = await Client.PostAsync(requestUri, formContent);
                 string responseContent = responseMessage.Content.ReadAsStringAsync().Result;
 
                 // Non-200 answers return Error without setting CurrentErrorMsg.
-                if ((int)responseMessage.StatusCode == 200)
+                if (responseMessage.StatusCode == System.Net.HttpStatusCode.OK)
                 {
 
 
@@ -1498,7 +1497,7 @@ namespace BridaVo.services
             {
                 HttpResponseMessage result = await Client.GetAsync(requestUri);
 
-                if ((int)result.StatusCode == 200)
+                if (result.StatusCode == System.Net.HttpStatusCode.OK)
                 {
                     await result.Content.ReadAsStringAsync();
 
@@ -1534,9 +1533,9 @@ namespace BridaVo.services
                 // The categories endpoint serves as a probe: any 200 counts as logged in, and the
                 // body is not inspected.
                 HttpResponseMessage response = await Client.GetAsync(requestUri);
-                if ((int)response.StatusCode == 200)
+                if (response.StatusCode == System.Net.HttpStatusCode.OK)
                 {
-                    string responseBody = await response.Content.ReadAsStringAsync();
+                    await response.Content.ReadAsStringAsync();
                     return true;
                 }
             }
