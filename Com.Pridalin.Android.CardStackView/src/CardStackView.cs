@@ -199,8 +199,7 @@ namespace Com.Pridalin.Android.CardStackView
             global::Com.Pridalin.Android.CardStackView.CardStackView __this = global::Java.Lang.Object.GetObject<global::Com.Pridalin.Android.CardStackView.CardStackView> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
             // The virtual property is read, so a managed override supplies the value Java
             // receives.
-            int __ret = __this.TopIndex;
-            return __ret;
+            return __this.TopIndex;
         }
 #pragma warning restore 0169
 

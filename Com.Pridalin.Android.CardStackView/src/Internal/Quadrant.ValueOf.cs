@@ -14,11 +14,11 @@ namespace Com.Pridalin.Android.CardStackView.Internal
         [Register("valueOf", "(Ljava/lang/String;)Lcom/pridalin/android/cardstackview/internal/Quadrant;", "")]
         public static unsafe global::Com.Pridalin.Android.CardStackView.Internal.Quadrant ValueOf(string name)
         {
-            global::System.IntPtr intPtr_name = global::Android.Runtime.JNIEnv.NewString(name);
+            global::System.IntPtr native_name = global::Android.Runtime.JNIEnv.NewString(name);
             try
             {
                 global::Java.Interop.JniArgumentValue* __args = stackalloc global::Java.Interop.JniArgumentValue[1];
-                __args[0] = new global::Java.Interop.JniArgumentValue(intPtr_name);
+                __args[0] = new global::Java.Interop.JniArgumentValue(native_name);
                 global::Java.Interop.JniObjectReference __result = _members.StaticMethods.InvokeObjectMethod("valueOf.(Ljava/lang/String;)Lcom/pridalin/android/cardstackview/internal/Quadrant;", __args);
                 return global::Java.Lang.Object.GetObject<global::Com.Pridalin.Android.CardStackView.Internal.Quadrant>(__result.Handle, JniHandleOwnership.TransferLocalRef)!;
             }
@@ -26,7 +26,7 @@ namespace Com.Pridalin.Android.CardStackView.Internal
             {
                 // Released in finally so the string's local reference is freed even if valueOf
                 // throws.
-                global::Android.Runtime.JNIEnv.DeleteLocalRef(intPtr_name);
+                global::Android.Runtime.JNIEnv.DeleteLocalRef(native_name);
             }
         }
 
