@@ -95,13 +95,13 @@ namespace BridaVo.Droid.Activities
             var drawables = loginEditText.GetCompoundDrawables();
             // The first compound drawable (left or start) is kept, and the check icon goes in the
             // end slot, index 2. OnEditTextChange reads it from that index.
-            var endDrawable = drawables[0];
+            var startDrawable = drawables[0];
             var checkIcon = Iconize.FindIconForKey("fas-check");
             animatedDrawable = new IconDrawable(this, checkIcon)
                 .ColorRes(Resource.Color.green_color)
                 .SizeDp(18);
             animatedDrawable.SetAlpha(0);
-            loginEditText.SetCompoundDrawablesRelative(endDrawable, null, animatedDrawable, null);
+            loginEditText.SetCompoundDrawablesRelative(startDrawable, null, animatedDrawable, null);
             loginEditText.TextChanged += OnEditTextChange;
         }
 
@@ -166,15 +166,15 @@ namespace BridaVo.Droid.Activities
                 // "Deutsch". Every other language gets the French page.
                 if (Locale.Default.GetDisplayLanguage(Locale.Default).IndexOf("Deutsch") > -1)
                 {
-                    var urideviceInfos = Android.Net.Uri.Parse("https://api-v3.rallyapp.example/de/password");
-                    var deviceInfosIntent = new Intent(Intent.ActionView, urideviceInfos);
-                    StartActivity(deviceInfosIntent);
+                    var resetPasswordUri = Android.Net.Uri.Parse("https://api-v3.rallyapp.example/de/password");
+                    var resetPasswordIntent = new Intent(Intent.ActionView, resetPasswordUri);
+                    StartActivity(resetPasswordIntent);
                 }
                 else
                 {
-                    var urideviceInfos = Android.Net.Uri.Parse("https://api-v3.rallyapp.example/fr/password");
-                    var deviceInfosIntent = new Intent(Intent.ActionView, urideviceInfos);
-                    StartActivity(deviceInfosIntent);
+                    var resetPasswordUri = Android.Net.Uri.Parse("https://api-v3.rallyapp.example/fr/password");
+                    var resetPasswordIntent = new Intent(Intent.ActionView, resetPasswordUri);
+                    StartActivity(resetPasswordIntent);
                 }
             };
         }
@@ -249,7 +249,7 @@ namespace BridaVo.Droid.Activities
                 scope = "*",
             };
 
-            // Only the SUCCESS, VALIDATION_REQUIRED and FAILURE statuses are handled. Any other
+            // Only the Logged, RequireEmailVerification and Error statuses are handled. Any other
             // status leaves the user on this screen with the HUD already closed.
             var status = await ApiService.Instance.LoginAsync(loginParam);
             AndHUD.Shared.Dismiss(this);
@@ -271,9 +271,9 @@ namespace BridaVo.Droid.Activities
                         {
                             // Uses the same "Deutsch" language test as the reset link to choose
                             // between the de and fr resend pages.
-                            var urideviceInfos = Android.Net.Uri.Parse("https://api-v3.rallyapp.example/" + (Locale.Default.GetDisplayLanguage(Locale.Default).IndexOf("Deutsch") > -1 ? "de" : "fr") + "/resend");
-                            var deviceInfosIntent = new Intent(Intent.ActionView, urideviceInfos);
-                            StartActivity(deviceInfosIntent);
+                            var resendUri = Android.Net.Uri.Parse("https://api-v3.rallyapp.example/" + (Locale.Default.GetDisplayLanguage(Locale.Default).IndexOf("Deutsch") > -1 ? "de" : "fr") + "/resend");
+                            var resendIntent = new Intent(Intent.ActionView, resendUri);
+                            StartActivity(resendIntent);
                         }).SetCancelable(false).Create();
                     dialog.Show();
                     break;
@@ -303,7 +303,7 @@ namespace BridaVo.Droid.Activities
             }
             else
             {
-                // Failure statuses other than DOES_NOT_EXIST return here without showing the user
+                // Failure statuses other than NotRegistered return here without showing the user
                 // any message.
                 return;
             }

@@ -118,7 +118,7 @@ namespace BridaVo.Droid.Adapters
             // ImageURL must be a relative file name.
             ImageService.Instance.LoadUrl(baseURL + "img/moto/" + vo.ImageURL)
             .LoadingPlaceholder("loading_pic.png", ImageSource.CompiledResource)
-                                     .Transform(new CircleTransformation(30, vo.Type == ChallengeType.premium ? "#E5B73C" : "#ffffff"))
+                                     .Transform(new CircleTransformation(30, vo.Type == ChallengeType.premium ? ColorHelper.PremiumColor : "#ffffff"))
                                      .Into(viewHolder.ImgView);
 
             // Picks the selected drawable only when Status is exactly "favorite"; any other value,

@@ -87,7 +87,7 @@ namespace BridaVo.Droid.Adapters
             // placeholder shows until then.
             ImageService.Instance.LoadUrl(baseURL + "img/moto/" + item.ImageURL)
                                      .LoadingPlaceholder("loading_pic.png", ImageSource.CompiledResource)
-                                     .Transform(new CircleTransformation(30, item.Type == ChallengeType.premium ? "#E5B73C" : "#ffffff"))
+                                     .Transform(new CircleTransformation(30, item.Type == ChallengeType.premium ? ColorHelper.PremiumColor : "#ffffff"))
                                      .IntoAsync(viewHolder.ListImage);
 
             // Zebra striping: odd rows are white and even rows light grey, starting with grey at

@@ -109,7 +109,7 @@ namespace BridaVo.Droid.Adapters
 
             ImageService.Instance.LoadUrl(baseURL + "img/moto/" + vo.ImageURL)
             .LoadingPlaceholder("loading_pic.png", ImageSource.CompiledResource)
-                                     .Transform(new CircleTransformation(30, vo.Type == ChallengeType.premium ? "#E5B73C" : "#ffffff"))
+                                     .Transform(new CircleTransformation(30, vo.Type == ChallengeType.premium ? ColorHelper.PremiumColor : "#ffffff"))
                                      .Into(viewHolder.ImgView);
 
 

@@ -51,8 +51,6 @@ namespace BridaVo.Droid.Adapters
 
                                                                   .Inflate(BridaVo.Droid.Resource.Layout.SelectProfileItem, null);
 
-            ViewGroup layout = (ViewGroup)v;
-
             Android.Widget.ImageView img_helmet = (ImageView)v.FindViewById(Resource.Id.selectProfileHelmetImg);
 
             // Helmet resources are numbered from 1, so page 0 shows helmet 1.
