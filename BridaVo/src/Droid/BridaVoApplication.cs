@@ -55,7 +55,7 @@ namespace BridaVo.Droid
 
 		private void DefinedAppLanguage ()
 		{
-			var mock = new services.Localization ();
+			new services.Localization ();
 			// The language name is read in the device locale's own language, so any German locale
 			// matches "Deutsch". Every other language falls back to English.
 			AppModel.Instance.CurrentLanguage = Java.Util.Locale.Default.GetDisplayLanguage(Java.Util.Locale.Default).IndexOf("Deutsch") > -1 ? Language.DE : Language.EN;

@@ -34,7 +34,7 @@ namespace BridaVo.Droid
     [Activity(Label = "@string/app_name", WindowSoftInputMode = SoftInput.AdjustPan)]
     public class MainActivity : AppCompatActivity
     {
-        RelativeLayout contentframe;
+        RelativeLayout activityMain;
         FirebaseAnalytics firebaseAnalytics;
 
         ImageButton menuButton1;
@@ -75,12 +75,12 @@ namespace BridaVo.Droid
         }
         private void MapViews()
         {
-            contentframe = FindViewById<RelativeLayout>(2131361820);
-            menuButton1 = this.FindViewById<ImageButton>(2131362110);
-            menuButton2 = this.FindViewById<ImageButton>(2131362111);
-            menuButton3 = this.FindViewById<ImageButton>(2131362112);
-            menuButton4 = this.FindViewById<ImageButton>(2131362113);
-            menuButton5 = this.FindViewById<ImageButton>(2131362114);
+            activityMain = FindViewById<RelativeLayout>(Resource.Id.activity_main);
+            menuButton1 = this.FindViewById<ImageButton>(Resource.Id.menu_item_1);
+            menuButton2 = this.FindViewById<ImageButton>(Resource.Id.menu_item_2);
+            menuButton3 = this.FindViewById<ImageButton>(Resource.Id.menu_item_3);
+            menuButton4 = this.FindViewById<ImageButton>(Resource.Id.menu_item_4);
+            menuButton5 = this.FindViewById<ImageButton>(Resource.Id.menu_item_5);
         }
         private void InitListeners()
         {
@@ -315,10 +315,10 @@ namespace BridaVo.Droid
         /// </summary>
         public void LoadGroupsFragment()
         {
-            Android.Support.V4.App.Fragment fragment1 = null;
-            fragment1 = GroupsFragment.NewInstance();
-            if (fragment1 == null) return;
-            SupportFragmentManager.BeginTransaction().Replace(Resource.Id.contentframe, fragment1).Commit();
+            Android.Support.V4.App.Fragment groupsFragment = null;
+            groupsFragment = GroupsFragment.NewInstance();
+            if (groupsFragment == null) return;
+            SupportFragmentManager.BeginTransaction().Replace(Resource.Id.contentframe, groupsFragment).Commit();
         }
         public void LoadMyProfileFragment()
         {
@@ -331,7 +331,6 @@ namespace BridaVo.Droid
         }
         public void LoadSettingsFragment()
         {
-            Fragment oldFragment = fragment;
             fragment = null;
 
             fragment = SettingsFragment.NewInstance();

@@ -62,11 +62,10 @@ namespace BridaVo.Fragments
         private LinearLayout instagramButtonWrapper;
         public static ChallengesFragment NewInstance()
         {
-            ChallengesFragment fragment = new ChallengesFragment
+            return new ChallengesFragment
             {
                 Arguments = new Bundle()
             };
-            return fragment;
         }
 
         public static ChallengeVO SelectedChallengeVO = null;
@@ -471,7 +470,7 @@ namespace BridaVo.Fragments
             if (favoriteted)
             {
                 _cardStackView.TopView.FindViewById<ImageButton>(Resource.Id.cardLikeButton).SetImageResource(Resource.Drawable.card_like_btn);
-                var updated = await BridaVo.services.ApiService.Instance.UpdateActivitesStatusAsync();
+                await BridaVo.services.ApiService.Instance.UpdateActivitesStatusAsync();
             }
         }
 

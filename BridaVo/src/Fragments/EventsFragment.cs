@@ -35,7 +35,6 @@ namespace BridaVo.Fragments
         ImageView helmetImageView;
         TextView eventsTitle;
         TextView eventPointsTextView;
-        TextView evtPointsTextView;
         ListView listView;
 
         CardStackView _cardStackView;
@@ -65,8 +64,7 @@ namespace BridaVo.Fragments
         }
         public static EventsFragment NewInstance()
         {
-            var frag1 = new EventsFragment {Arguments = new Bundle()};
-            return frag1;
+            return new EventsFragment { Arguments = new Bundle() };
         }
         public override void TabFragmentExitTransitionComplete()
         {
@@ -103,9 +101,9 @@ namespace BridaVo.Fragments
         void DisplayInfos()
         {
             var prefs = PreferenceManager.GetDefaultSharedPreferences(Activity);
-            bool welcomeScreenShown = prefs.GetBoolean("event_info_displayed", false);
+            bool eventInfoShown = prefs.GetBoolean("event_info_displayed", false);
 
-            if (!welcomeScreenShown)
+            if (!eventInfoShown)
             {
                 ISharedPreferencesEditor editor = prefs.Edit();
                 editor.PutBoolean("event_info_displayed", true);
@@ -119,7 +117,7 @@ namespace BridaVo.Fragments
         {
             base.UpdateUserInfo();
 
-            evtPointsTextView.Text = AppModel.Instance.CurrentUser.Nickname + " – " + AppModel.Instance.CurrentUser.Score + " " + "pts_label".Translate();
+            eventPointsTextView.Text = AppModel.Instance.CurrentUser.Nickname + " – " + AppModel.Instance.CurrentUser.Score + " " + "pts_label".Translate();
             helmetImageView.SetImageResource(LornerenHelper.GetHelmetResource(AppModel.Instance.CurrentUser.Type));
         }
 
@@ -129,8 +127,6 @@ namespace BridaVo.Fragments
             eventsTitle = rootGroup.FindViewById<TextView>(Resource.Id.challengesTitle);
             helmetImageView = rootGroup.FindViewById<ImageView>(Resource.Id.helmetImageView);
             eventPointsTextView = rootGroup.FindViewById<TextView>(Resource.Id.eventPointsTextView);
-            // Same view as eventPointsTextView; UpdateUserInfo writes through this field.
-            evtPointsTextView = rootGroup.FindViewById<TextView>(Resource.Id.eventPointsTextView);
             validateButton = rootGroup.FindViewById<Button>(Resource.Id.validateButton);
             detailCard = rootGroup.FindViewById<EventDetailCard>(Resource.Id.eventDetailCard);
             validatedCard = rootGroup.FindViewById<EventValidatedCard>(Resource.Id.eventValidatedCard);
@@ -427,8 +423,7 @@ namespace BridaVo.Fragments
             this.validatedCard.Visibility = ViewStates.Gone;
             this.validateButton.Visibility = ViewStates.Gone;
 
-            Android.OS.Handler handler = new Android.OS.Handler();
-            handler.PostDelayed(() =>
+            new Android.OS.Handler().PostDelayed(() =>
             {
                 // Put code in here to run after the delay
                
@@ -450,12 +445,11 @@ namespace BridaVo.Fragments
         }
 
         /// <summary>
-        /// The local _adapter hides the field. The new adapter is assigned to the field only by the
-        /// caller.
+        /// The new adapter is assigned to the field only by the caller.
         /// </summary>
         EventCardAdapter GetCardAdapter()
         {
-            EventCardAdapter _adapter = new EventCardAdapter(Activity);
+            EventCardAdapter adapter = new EventCardAdapter(Activity);
 
 
             if (results == null)
@@ -463,12 +457,12 @@ namespace BridaVo.Fragments
                 results = AppModel.Instance.Events;
             }
 
-            _adapter.AddAll(results);
+            adapter.AddAll(results);
 
-            _adapter.SetOnCloseHandler(() => this.CloseModal());
-            _adapter.SetOnGoDetailHandler(() => this.ShowDetail());
+            adapter.SetOnCloseHandler(() => this.CloseModal());
+            adapter.SetOnGoDetailHandler(() => this.ShowDetail());
 
-            return _adapter;
+            return adapter;
         }
 
         /// <summary>

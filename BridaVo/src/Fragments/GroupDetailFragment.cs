@@ -58,15 +58,15 @@ namespace BridaVo.Fragments
         private void MapView()
         {
             rootGroup = (Android.Views.ViewGroup)rootView;
-            listView = (ListView)rootView.FindViewById(2131362077);
+            listView = (ListView)rootView.FindViewById(Resource.Id.listview_group_detail);
             backButton = (ImageButton)rootView.FindViewById(Resource.Id.group_detail_back_button);
 
 
             groupNameLabel = (TextView)rootView.FindViewById(Resource.Id.group_detail_name_label);
             groupPointsLabel = (TextView)rootView.FindViewById(Resource.Id.group_detail_point_label);
-            groupUsersCountLabel = (TextView)rootView.FindViewById(2131362010);
+            groupUsersCountLabel = (TextView)rootView.FindViewById(Resource.Id.groupDetailUserCount);
 
-            invitButton = (Button)rootView.FindViewById(2131362056);
+            invitButton = (Button)rootView.FindViewById(Resource.Id.invitUserButton);
         }
         /// <summary>
         /// The back button always works, but the invite button gets no click handler once the game
@@ -119,7 +119,6 @@ namespace BridaVo.Fragments
             invitEditText.SetBackgroundResource(Resource.Drawable.SquareEdit);
             invitEditText.SetTextColor(Color.Black);
             invitEditText.SetHintTextColor(Color.Gray);
-            LinearLayout.LayoutParams lp1 = new LinearLayout.LayoutParams(-1, -1);
             // Inset of 140 left and right and 20 top and bottom, in pixels, around the text field.
             dialog.SetView(invitEditText,140,20,140,20);
             dialog.SetPositiveButton("invit_button_label".Translate(), (senderAlert, args) =>

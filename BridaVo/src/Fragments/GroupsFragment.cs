@@ -53,8 +53,7 @@ namespace BridaVo.Fragments
 
         public static GroupsFragment NewInstance()
         {
-            var frag = new GroupsFragment { Arguments = new Bundle() };
-            return frag;
+            return new GroupsFragment { Arguments = new Bundle() };
         }
 
 
@@ -348,8 +347,7 @@ namespace BridaVo.Fragments
             LinearLayout.LayoutParams fieldParams = new LinearLayout.LayoutParams(
                ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent);
             var inputLayout = new Android.Support.Design.Widget.TextInputLayout(Activity);
-            var layoutParams2 = new LinearLayout.LayoutParams(-1, -1);
-            inputLayout.LayoutParameters = layoutParams2;
+            inputLayout.LayoutParameters = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent);
             inputLayout.AddView(field, fieldParams);
             inputLayout.Hint = "recommand_alert_placeholder".Translate();
             field.Hint = "recommand_alert_placeholder".Translate();

@@ -92,8 +92,7 @@ namespace BridaVo.Fragments
 
         public static MapFragment NewInstance()
         {
-            var mapFrag = new MapFragment { Arguments = new Bundle() };
-            return mapFrag;
+            return new MapFragment { Arguments = new Bundle() };
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
@@ -146,11 +145,11 @@ namespace BridaVo.Fragments
         void AskPermission()
         {
             // Check if we have been granted the location permission.
-            if (ContextCompat.CheckSelfPermission(Activity, Android.Manifest.Permission.AccessFineLocation) != (int)Permission.Granted)
+            if (ContextCompat.CheckSelfPermission(Activity, Android.Manifest.Permission.AccessFineLocation) != Permission.Granted)
             {
                 Android.Util.Log.Info(TAG, "Location permission NOT granted. ASK PER.");
                 // Has not been granted, request it.
-                RequesPermission();
+                RequestPermission();
             }
             else
             {
@@ -160,7 +159,7 @@ namespace BridaVo.Fragments
             }
         }
 
-        void RequesPermission()
+        void RequestPermission()
         {
             if (ActivityCompat.ShouldShowRequestPermissionRationale(Activity, Android.Manifest.Permission.AccessFineLocation))
             {
@@ -318,8 +317,8 @@ namespace BridaVo.Fragments
 
                 // Push instagram alert here
                 ShowInstagramV1Alert();
-                var logEvent = AppEventsLogger.NewLogger(Activity);
-                logEvent.LogEvent("v1_user_accept_cg");
+                var logger = AppEventsLogger.NewLogger(Activity);
+                logger.LogEvent("v1_user_accept_cg");
 
                 GetUserInfos();
             }
@@ -351,7 +350,6 @@ namespace BridaVo.Fragments
             // title list and Categories must keep the same order.
             builder.SetItems(AppModel.Instance.GetCategoriesTitleList().ToArray(), (sender, e) =>
             {
-                string selected  = AppModel.Instance.GetCategoriesTitleList()[e.Which];
                 DisplayMarkers(AppModel.Instance.Categories[e.Which].Id);
             });
 
@@ -404,15 +402,13 @@ namespace BridaVo.Fragments
 
         async void LoadItems()
         {
-            var challenges = AppModel.Instance.Challenges;
             markersHashMap = new Dictionary<ChallengeVO, Marker>();
 
             await ApiService.Instance.GetAllChallengesAsync();
             await ApiService.Instance.UpdateActivitesStatusAsync();
 
-            // LoadItems awaits both service calls before reading AppModel.Instance.Challenges
-            // again, so the markers come from the refreshed list. The local captured at the start
-            // is never read.
+            // LoadItems awaits both service calls before reading AppModel.Instance.Challenges,
+            // so the markers come from the refreshed list.
             foreach (ChallengeVO chal in AppModel.Instance.Challenges)
             {
                 if(map == null)
@@ -551,7 +547,7 @@ namespace BridaVo.Fragments
             }
 
 
-            if (ContextCompat.CheckSelfPermission(Activity, Android.Manifest.Permission.AccessFineLocation) == (int)Permission.Granted)
+            if (ContextCompat.CheckSelfPermission(Activity, Android.Manifest.Permission.AccessFineLocation) == Permission.Granted)
             {
                 this.googleMap.MyLocationEnabled = true;
             }

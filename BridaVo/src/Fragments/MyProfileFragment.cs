@@ -61,8 +61,7 @@ namespace BridaVo.Fragments
 
         public static MyProfileFragment NewInstance()
 		{
-			var frag1 = new MyProfileFragment {Arguments = new Bundle()};
-            return frag1;
+			return new MyProfileFragment { Arguments = new Bundle() };
 		}
 
 		public override View OnCreateView(
@@ -183,9 +182,9 @@ namespace BridaVo.Fragments
         void DisplayInfos()
         {
             var prefs = PreferenceManager.GetDefaultSharedPreferences(Activity);
-            bool welcomeScreenShown = prefs.GetBoolean("engame_info_displayed", false);
+            bool endGameInfoShown = prefs.GetBoolean("engame_info_displayed", false);
 
-            if (!welcomeScreenShown && Constants.IS_GAME_FINISH)
+            if (!endGameInfoShown && Constants.IS_GAME_FINISH)
             {
                 ISharedPreferencesEditor editor = prefs.Edit();
                 editor.PutBoolean("engame_info_displayed", true);
@@ -204,8 +203,7 @@ namespace BridaVo.Fragments
 
 
             var input = new TextInputLayout(Activity);
-            var layout = new LinearLayout.LayoutParams(LinearLayout.LayoutParams.MatchParent, LinearLayout.LayoutParams.MatchParent);
-            input.LayoutParameters = layout;
+            input.LayoutParameters = new LinearLayout.LayoutParams(LinearLayout.LayoutParams.MatchParent, LinearLayout.LayoutParams.MatchParent);
 
             input.AddView(instagramEditText, lp);
             input.Hint = "link_insta_alert_placeholder".Translate();
@@ -315,8 +313,7 @@ namespace BridaVo.Fragments
                 // 1, NeededPoints [0,50,120], Score 80 gives 120 − 80 = 40.
                 if (item.Lvl < item.NeededPoints.Count - 1)
                 {
-                    int missingPoints = item.NeededPoints[item.Lvl + 1] - item.Score;
-                    oItem.missingPoints = missingPoints;
+                    oItem.missingPoints = item.NeededPoints[item.Lvl + 1] - item.Score;
                 }
                 else
                 {

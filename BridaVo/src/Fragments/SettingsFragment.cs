@@ -52,11 +52,11 @@ namespace BridaVo.Fragments
         }
         private void MapViews()
         {
-            backButton = (ImageButton)rootGroup.FindViewById(2131362256);
-            rulesButton = (Button)rootGroup.FindViewById(2131362224);
-            termsButton = (Button)rootGroup.FindViewById(2131362303);
-            recommendButton = (Button)rootGroup.FindViewById(2131362208);
-            logoutButton = (Button)rootGroup.FindViewById(2131362090);
+            backButton = (ImageButton)rootGroup.FindViewById(Resource.Id.settingsBackButton);
+            rulesButton = (Button)rootGroup.FindViewById(Resource.Id.rulesButton);
+            termsButton = (Button)rootGroup.FindViewById(Resource.Id.termsButton);
+            recommendButton = (Button)rootGroup.FindViewById(Resource.Id.recommendButton);
+            logoutButton = (Button)rootGroup.FindViewById(Resource.Id.logoutButton);
         }
         private void Localize()
         {
@@ -124,12 +124,11 @@ namespace BridaVo.Fragments
         private void OpenRecoAlert()
         {
             recommandationMailEditText = new EditText(this.Activity);
-            LinearLayout.LayoutParams lp1 = new LinearLayout.LayoutParams(-1, -1);
+            LinearLayout.LayoutParams fieldParams = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent);
 
             var textInputLayout = new TextInputLayout(this.Activity);
-            LinearLayout.LayoutParams lp2 = new LinearLayout.LayoutParams(-1, -1);
-            textInputLayout.LayoutParameters = lp2;
-            textInputLayout.AddView(recommandationMailEditText, lp1);
+            textInputLayout.LayoutParameters = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent);
+            textInputLayout.AddView(recommandationMailEditText, fieldParams);
             textInputLayout.Hint = "recommand_alert_placeholder".Translate();
             recommandationMailEditText.Hint = "recommand_alert_placeholder".Translate();
             recommandationMailEditText.SetHintTextColor(Color.LightGray);
