@@ -54,7 +54,12 @@ namespace Android.Support.V4.App
 		{
 		}
 
-		public void RequestPermissions(string[] permissions, int requestCode) => DeviceState.RequestPermissions(permissions, (p, g) => OnRequestPermissionsResult(requestCode, p, g));
+		/// <summary>A closed screen asks for nothing: its late request shows no prompt.</summary>
+		public void RequestPermissions(string[] permissions, int requestCode)
+		{
+			if (Activity?.Finishing != true)
+				DeviceState.RequestPermissions(permissions, (p, g) => OnRequestPermissionsResult(requestCode, p, g));
+		}
 
 		public virtual void StartActivity(Intent intent) => Activity.StartActivity(intent);
 	}

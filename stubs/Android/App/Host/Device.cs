@@ -89,6 +89,8 @@ namespace Android.Host
 				a.Finishing = true;
 			while (Activity.Top != null)
 				Activity.Remove(Activity.Top);
+			lock (DeviceState.Gate)
+				DeviceState.Request = null;   // the prompt goes with the screens
 		}
 
 		/// <summary>Runs one command line, waits until the app is idle and returns the screen.</summary>
